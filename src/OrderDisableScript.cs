@@ -1,0 +1,30 @@
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class OrderDisableScript : MonoBehaviour {
+
+    public GameObject managerobject;
+    private OrderScript orderscript;
+
+    // Use this for initialization
+    void Start () {
+        // The OrderScript is looked up once here, and OnDisable relies on this having run.
+        orderscript = managerobject.GetComponent<OrderScript>();
+    }
+	
+    // Update is called once per frame
+    void Update () {
+
+    }
+
+    /// <summary>
+    /// Hiding the panel marks the order inactive.
+    /// </summary>
+    private void OnDisable()
+    {
+        orderscript.order_inactive();
+
+    }
+}
