@@ -75,6 +75,7 @@ public class ManagerScript : MonoBehaviour
 
 	//設定（言語）
 	public static int setting_lang = 0; //0:日本語 1:English
+	public enum Lang { Ja = 0, En = 1 }
 	public GameObject setting_lang_button;
 
 	public Sprite setting_se_button_on;			//SE使用中

@@ -406,7 +406,7 @@ public class StudioScript : MonoBehaviour
 				item_name.transform.SetParent(item_list_obj.transform);
 				item_name.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 				item_name.GetComponent<RectTransform>().localPosition = new Vector3(0, -54, 0);
-				if (ManagerScript.setting_lang == (int)Lang.Jp)
+				if (ManagerScript.setting_lang == (int)ManagerScript.Lang.Ja)
 				{// 日本語
 					item_name.GetComponent<Text>().text = itemdata.name_jp.ToString();
 				}
@@ -445,7 +445,7 @@ public class StudioScript : MonoBehaviour
 		select_item_num = num;
 		item_dialog.SetActive(true);
 
-		if (ManagerScript.setting_lang == (int)Lang.Jp)
+		if (ManagerScript.setting_lang == (int)ManagerScript.Lang.Ja)
 		{//日本語
 			item_name.GetComponent<Text>().text = ManagerScript.item_data[num].name_jp;
 		}
@@ -498,7 +498,7 @@ public class StudioScript : MonoBehaviour
 		combi_item[1] = material[1];
 		material_item_0.GetComponent<Image>().sprite = System.Array.Find(item_sprites, sprite => sprite.name.Equals(ManagerScript.item_data[material[0]].spname));
 		material_item_1.GetComponent<Image>().sprite = System.Array.Find(item_sprites, sprite => sprite.name.Equals(ManagerScript.item_data[material[1]].spname));
-		if (ManagerScript.setting_lang == (int)Lang.Jp)
+		if (ManagerScript.setting_lang == (int)ManagerScript.Lang.Ja)
 		{//日本語
 			material_item_0_name.GetComponent<Text>().text = ManagerScript.item_data[material[0]].name_jp;
 			material_item_1_name.GetComponent<Text>().text = ManagerScript.item_data[material[1]].name_jp;
@@ -514,7 +514,7 @@ public class StudioScript : MonoBehaviour
 		if (ManagerScript.item_data[num].num >= 99)
 		{
 			create_flag = false;
-			if (ManagerScript.setting_lang == (int)Lang.Jp)
+			if (ManagerScript.setting_lang == (int)ManagerScript.Lang.Ja)
 			{//日本語
 				error_message.GetComponent<Text>().text = "アイテム最大数は99です";
 			}
@@ -530,7 +530,7 @@ public class StudioScript : MonoBehaviour
 			// the 99-limit message.
 			create_flag = false;
 			material_item_0.GetComponent<Image>().color = new Color32(51, 51, 51, 51);
-			if (ManagerScript.setting_lang == (int)Lang.Jp)
+			if (ManagerScript.setting_lang == (int)ManagerScript.Lang.Ja)
 			{//日本語
 				error_message.GetComponent<Text>().text = "材料が足りません";
 			}
@@ -547,7 +547,7 @@ public class StudioScript : MonoBehaviour
 		{
 			create_flag = false;
 			material_item_1.GetComponent<Image>().color = new Color32(51, 51, 51, 51);
-			if (ManagerScript.setting_lang == (int)Lang.Jp)
+			if (ManagerScript.setting_lang == (int)ManagerScript.Lang.Ja)
 			{//日本語
 				error_message.GetComponent<Text>().text = "材料が足りません";
 			}
@@ -705,7 +705,7 @@ public class StudioScript : MonoBehaviour
 			// found.
 			if (compnum != -1 && ManagerScript.item_data[compnum].recipe == true)
 			{
-				if (ManagerScript.setting_lang == (int)Lang.Jp)
+				if (ManagerScript.setting_lang == (int)ManagerScript.Lang.Ja)
 				{//日本語
 					item_name.GetComponent<Text>().text = ManagerScript.item_data[compnum].name_jp;
 				}
@@ -749,7 +749,7 @@ public class StudioScript : MonoBehaviour
 				if (ManagerScript.item_data[compnum].num >= 99)
 				{
 					create_flag = false;
-					if (ManagerScript.setting_lang == (int)Lang.Jp)
+					if (ManagerScript.setting_lang == (int)ManagerScript.Lang.Ja)
 					{//日本語
 						error_message.GetComponent<Text>().text = "アイテム最大数は99です";
 					}
@@ -768,7 +768,7 @@ public class StudioScript : MonoBehaviour
 			}
 			else if (managerobject.GetComponent<ManagerScript>().trash_list.exists(combi_item[0], combi_item[1]) == true)
 			{// ゴミ判定
-				if (ManagerScript.setting_lang == (int)Lang.Jp)
+				if (ManagerScript.setting_lang == (int)ManagerScript.Lang.Ja)
 				{//日本語
 					item_name.GetComponent<Text>().text = ManagerScript.item_data[0].name_jp;
 				}
@@ -881,7 +881,7 @@ public class StudioScript : MonoBehaviour
 			material_item_1.GetComponent<Image>().sprite = System.Array.Find(item_sprites, sprite => sprite.name.Equals(ManagerScript.item_data[combi_item[1]].spname));
 			material_item_0.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
 			material_item_1.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
-			if (ManagerScript.setting_lang == (int)Lang.Jp)
+			if (ManagerScript.setting_lang == (int)ManagerScript.Lang.Ja)
 			{//日本語
 				material_item_0_name.GetComponent<Text>().text = ManagerScript.item_data[combi_item[0]].name_jp;
 				material_item_1_name.GetComponent<Text>().text = ManagerScript.item_data[combi_item[1]].name_jp;
@@ -1191,7 +1191,7 @@ public class StudioScript : MonoBehaviour
 			if (select_item_num != -1)
 			{
 				complete_item.GetComponent<Image>().sprite = System.Array.Find(item_sprites, sprite => sprite.name.Equals(ManagerScript.item_data[select_item_num].spname));
-				if (ManagerScript.setting_lang == (int)Lang.Jp)
+				if (ManagerScript.setting_lang == (int)ManagerScript.Lang.Ja)
 				{//日本語
 					complete_item_name.GetComponent<Text>().text = ManagerScript.item_data[select_item_num].name_jp;
 				}
@@ -1204,7 +1204,7 @@ public class StudioScript : MonoBehaviour
 			else
 			{
 				complete_item.GetComponent<Image>().sprite = System.Array.Find(item_sprites, sprite => sprite.name.Equals(ManagerScript.item_data[0].spname));
-				if (ManagerScript.setting_lang == (int)Lang.Jp)
+				if (ManagerScript.setting_lang == (int)ManagerScript.Lang.Ja)
 				{//日本語
 					complete_item_name.GetComponent<Text>().text = ManagerScript.item_data[0].name_jp;
 				}

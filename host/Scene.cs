@@ -1,0 +1,374 @@
+// Builds the objects that the game's scene would hold, in place of Unity's scene and prefab
+// files, and wires each script's inspector fields as ../shared/SCENE.md reads them from the code.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Scene
+{
+    static readonly string[] ScreenNames =
+    {
+        "home", "studio", "adventurer", "order", "room", "setting", "resume",
+        "home_ledger", "studio_ledger", "adventurer_ledger", "awards",
+    };
+
+    static readonly Dictionary<string, Type> ScreenScripts = new Dictionary<string, Type>
+    {
+        ["home"] = typeof(HomeScript),
+        ["studio"] = typeof(StudioScript),
+        ["adventurer"] = typeof(AdventurerScript),
+        ["order"] = typeof(OrderDisableScript),
+        ["room"] = typeof(RoomScript),
+        ["resume"] = typeof(ResumeScript),
+        ["home_ledger"] = typeof(HomeLedgerScript),
+        ["studio_ledger"] = typeof(StudioLedgerScript),
+        ["awards"] = typeof(AwardsScript),
+    };
+
+    /// <summary>Fields that the scripts on ManagerObject share with a screen script under another name.</summary>
+    static readonly Dictionary<string, string> Aliases = new Dictionary<string, string>
+    {
+        ["ManagerScript.home_button_put_all"] = "HomeScript.button_put_all",
+        ["ManagerScript.home_button_counter"] = "HomeScript.button_counter",
+        ["ManagerScript.home_button_extension"] = "HomeScript.button_extension",
+        ["ManagerScript.today_coin_obj"] = "HomeScript.today_coin_obj",
+        ["ManagerScript.today_num_obj"] = "HomeScript.today_num_obj",
+        ["OrderScript.list_Content"] = "OrderScript.normal_order_list_content",
+        ["OrderScript.speciallist_Content"] = "OrderScript.special_order_list_content",
+        ["LanguageScript.button_order_nomal"] = "OrderScript.button_nomal",
+        ["LanguageScript.button_order_special"] = "OrderScript.button_special",
+        ["LanguageScript.button_adventurer_request"] = "AdventurerScript.button_adventurer",
+    };
+
+    /// <summary>Where a new object for a field goes, when not under its script's own object.</summary>
+    static readonly Dictionary<string, string> Places = new Dictionary<string, string>
+    {
+        ["ManagerScript.text_coin"] = "hud",
+        ["ManagerScript.text_fame"] = "hud",
+        ["ManagerScript.text_day"] = "hud",
+        ["ManagerScript.text_time"] = "hud",
+        ["ManagerScript.button_select"] = "main_button",
+        ["ManagerScript.button_home"] = "main_button",
+        ["ManagerScript.button_studio"] = "main_button",
+        ["ManagerScript.button_adventurer"] = "main_button",
+        ["ManagerScript.button_order"] = "main_button",
+        ["ManagerScript.button_room"] = "main_button",
+        ["ManagerScript.setting_se_button"] = "setting",
+        ["ManagerScript.setting_music_button_basic"] = "setting",
+        ["ManagerScript.setting_music_button_advanced_p"] = "setting",
+        ["ManagerScript.setting_music_button_advanced"] = "setting/setting_music_button_advanced_p",
+        ["ManagerScript.setting_lang_button"] = "setting",
+        ["ManagerScript.update_effect"] = "",
+        ["HomeScript.item_list"] = "home/item_list_window",
+        ["HomeScript.item_list_content"] = "home/item_list_window/item_list",
+        ["HomeScript.item_put_all_list"] = "home/item_put_all_list_window",
+        ["HomeScript.item_put_all_list_content"] = "home/item_put_all_list_window/item_put_all_list",
+        ["HomeScript.item_put_all_list_button"] = "home/item_put_all_list_window",
+        ["StudioScript.item_popularity"] = "studio/item_dialog",
+        ["LanguageScript.button_setting"] = "hud",
+        ["LanguageScript.button_home_ledger"] = "home",
+        ["LanguageScript.button_itemset"] = "home/item_dialog",
+        ["LanguageScript.button_put_all_itemset"] = "home/item_put_all_list_window",
+        ["LanguageScript.item_popularity"] = "home/item_dialog",
+        ["LanguageScript.item_returnsleep_list_window_comment"] = "home/item_returnsleep_list_window",
+        ["LanguageScript.item_put_all_list_window_text"] = "home/item_put_all_list_window",
+        ["LanguageScript.home_ledger_title"] = "home_ledger",
+        ["LanguageScript.button_home_ledger_back"] = "home_ledger",
+        ["LanguageScript.awards_title"] = "awards",
+        ["LanguageScript.button_home_awards_back"] = "awards",
+        ["LanguageScript.button_studio_ledger"] = "studio",
+        ["LanguageScript.button_studio_ledger_back"] = "studio_ledger",
+        ["LanguageScript.item_material_title"] = "studio/item_dialog",
+        ["LanguageScript.studio_ledger_title"] = "studio_ledger",
+        ["LanguageScript.button_itemget"] = "adventurer/item_list_window",
+        ["LanguageScript.button_adventurer_ledger"] = "adventurer",
+        ["LanguageScript.button_adventurer_ledger_back"] = "adventurer_ledger",
+        ["LanguageScript.adventurer_ledger_title"] = "adventurer_ledger",
+        ["LanguageScript.adventurer_ledger_sample"] = "adventurer_ledger",
+        ["LanguageScript.button_moreapps"] = "setting",
+        ["LanguageScript.setting_se"] = "setting",
+        ["LanguageScript.setting_music"] = "setting",
+        ["LanguageScript.setting_lang"] = "setting",
+        ["LanguageScript.app_version"] = "setting",
+        ["LanguageScript.button_resume_home"] = "resume",
+        ["AdgerScript.adger_message"] = "adventurer/adger",
+        ["AdgerScript.button_adger_show"] = "adventurer/adger",
+        ["AdgerScript.button_adger_itemget"] = "adventurer/adger",
+    };
+
+    /// <summary>Objects that the scene holds inactive until the code shows them.</summary>
+    static readonly HashSet<string> Hidden = new HashSet<string>
+    {
+        "item_returnsleep_list_window", "order_message", "specialorder_message", "extension_dialog",
+        "button_counter", "button_extension", "button_put_all", "button_awards", "select_item",
+        "item_create_dialog", "item_dialog", "select_adventurer_window", "select_area_adventurer",
+        "master_message_window", "select_map_window", "soothsayer_message", "adger", "soothsayer",
+        "button_nomal_attention", "button_special_attention", "order_attention",
+    };
+
+    /// <summary>Inspector array lengths that the code indexes.</summary>
+    static readonly Dictionary<string, int> Lengths = new Dictionary<string, int>
+    {
+        ["frame"] = 9, ["smoke_sp"] = 4, ["face_normal"] = 1, ["face_joy"] = 1,
+        ["adventurer_ledger_sample"] = 6, ["setting_music_button_advanced"] = 4,
+        ["music_button_advanced_on"] = 4, ["music_button_advanced_off"] = 4, ["bgm"] = 3,
+    };
+
+    static readonly Dictionary<string, object> named = new Dictionary<string, object>();
+    static readonly Dictionary<string, object> byField = new Dictionary<string, object>();
+
+    /// <summary>The spacing of counters and route points along the customers' line.</summary>
+    public const float Step = 2f;
+
+    public static GameObject Build()
+    {
+        Engine.Reset();
+        named.Clear();
+        byField.Clear();
+
+        var camera = new GameObject("Main Camera") { tag = "MainCamera" };
+        camera.AddComponent<Camera>();
+        named["maincamera"] = camera.GetComponent<Camera>();
+
+        // ManagerObject is created first and stays inactive until everything is wired, so that its
+        // Start runs before any other script's Start and no OnEnable sees an unwired field.
+        var manager = new GameObject("ManagerObject");
+        manager.SetActive(false);
+        named["managerobject"] = manager;
+        var se = manager.AddComponent<AudioSource>();
+        var bgm = manager.AddComponent<AudioSource>();
+        named["au"] = se;
+        named["au_bgm"] = bgm;
+        named["bgm"] = new[] { Clip("bgm0"), Clip("bgm1"), Clip("bgm2") };
+
+        new GameObject("hud").transform.Find("icon_coin");
+        named["main_button"] = new GameObject("main_button");
+        var canvas = new GameObject("lossyScale_canvas");
+        named["lossyScale_canvas"] = canvas;
+
+        foreach (var screen in ScreenNames)
+        {
+            var go = new GameObject(screen);
+            go.SetActive(false);
+            named[screen] = go;
+        }
+        named["Home"] = named["home"];
+        named["Adventurer"] = named["adventurer"];
+        named["adventure"] = named["adventurer"];
+        named["order_obj"] = named["order"];
+
+        var home = (GameObject)named["home"];
+        var adventurer = (GameObject)named["adventurer"];
+        BuildShop(home);
+        BuildTavern(adventurer);
+        BuildPrefabs();
+
+        var scripts = new List<MonoBehaviour>();
+        foreach (var kv in ScreenScripts)
+            scripts.Add((MonoBehaviour)((GameObject)named[kv.Key]).AddComponent(kv.Value));
+        foreach (var t in new[] { typeof(ManagerScript), typeof(OrderScript), typeof(SoothsayerScript), typeof(AdgerScript),
+                     typeof(LanguageScript), typeof(AdRewardScript), typeof(AdControl) })
+            scripts.Add((MonoBehaviour)manager.AddComponent(t));
+
+        ((HomeScript)Script(scripts, typeof(HomeScript))).customerinterval = 4;
+        ((StudioScript)Script(scripts, typeof(StudioScript))).combi_item = new int[2];
+
+        foreach (var s in scripts) Wire(s);
+        foreach (var c in Engine.Roots.SelectMany(Engine.Subtree).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList())
+            if (!scripts.Contains(c)) Wire(c);
+
+        // The tabs that ManagerScript.Update unlocks start locked.
+        foreach (var tab in new[] { "button_adventurer", "button_studio", "button_room" })
+            ((GameObject)byField["ManagerScript." + tab]).GetComponent<UnityEngine.UI.Button>().interactable = false;
+
+        manager.SetActive(true);
+        return manager;
+    }
+
+    static MonoBehaviour Script(List<MonoBehaviour> scripts, Type t) => scripts.First(s => s.GetType() == t);
+
+    /// <summary>Counters on one line, and the customers' route along it on each floor.</summary>
+    static void BuildShop(GameObject home)
+    {
+        var counters = Child(home, "Counters");
+        named["Counters"] = counters;
+        for (int i = 0; i < HomeScript.maxcounter; i++)
+        {
+            var counter = Child(counters, "Counter" + i.ToString("00"));
+            counter.AddComponent<MeshRenderer>();
+            counter.AddComponent<CounterObjScript>();
+            counter.transform.position = new Vector3(Step * (i + 1), 0, Step);
+            Child(counter, "Select");
+            Child(counter, "Item");
+            var hit = Child(counter, "hit");
+            hit.tag = "CustomerHit";
+            hit.AddComponent<Collider>();
+            hit.transform.localPosition = new Vector3(0, 0, -Step);
+        }
+
+        var route = Child(home, "customer_p");
+        named["customer"] = route;
+        var floors = Child(home, "home_floor");
+        named["home_floor"] = floors;
+        float end = Step * (HomeScript.maxcounter + 1);
+        for (int lv = 0; lv < 3; lv++)
+        {
+            var level = Child(route, "extension_lv" + lv);
+            var floor = Child(floors, "extension_lv" + lv + "_floor");
+            level.SetActive(lv == 0);
+            floor.SetActive(lv == 0);
+            Child(level, "customer_start").transform.localPosition = new Vector3(0, 0, 0);
+            var points = Child(level, "customer_route");
+            Point(points, "customer_point00", Step / 2);
+            Point(points, "customer_point01", end);
+            var close = Child(level, "customer_end");
+            close.AddComponent<Collider>();
+            close.transform.localPosition = new Vector3(end + Step, 0, 0);
+        }
+        named["customer_group"] = Child(home, "customer_group");
+    }
+
+    static void Point(GameObject parent, string name, float x)
+    {
+        var p = Child(parent, name);
+        p.tag = "customer_point";
+        p.AddComponent<Collider>();
+        p.transform.localPosition = new Vector3(x, 0, 0);
+    }
+
+    /// <summary>The adventurers in the shop, out in the areas, with their panels, and the click objects.</summary>
+    static void BuildTavern(GameObject adventurer)
+    {
+        foreach (var group in new[] { "AdventurerMember", "AreaAdventurerMember", "AreaAdventurerParameter", "ItemgetAdventurerMember" })
+        {
+            var g = Child(adventurer, group);
+            named[group] = g;
+            for (int i = 0; i < AdventurerScript.maxadventurer; i++)
+            {
+                var member = Child(g, (group == "AreaAdventurerParameter" ? "AdventurerParameter" : "Adventurerobj") + i);
+                member.SetActive(false);
+                if (group == "AreaAdventurerMember")
+                {
+                    member.AddComponent<Animator>();
+                    member.AddComponent<AreaAdventurerObjScript>();
+                }
+            }
+        }
+        Child(adventurer, "master").AddComponent<MasterObjScript>();
+        var soothsayer = Child(adventurer, "soothsayer");
+        soothsayer.AddComponent<SoothsayerObjScript>();
+        named["soothsayer_obj"] = soothsayer;
+    }
+
+    /// <summary>The prefabs that carry scripts or values: the customers.</summary>
+    static void BuildPrefabs()
+    {
+        for (int i = 0; i < 7; i++)
+        {
+            var customer = Engine.CreatePrefab("customer" + i);
+            customer.AddComponent<CustomerScript>().want = 80;
+            customer.AddComponent<Collider>();
+            Engine.RegisterPrefab("Customer/customer" + i, customer);
+        }
+    }
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        if (parent == null)
+        {
+            var existing = Engine.Roots.FirstOrDefault(r => r.name == name);
+            return existing ?? new GameObject(name);
+        }
+        return parent.transform.Find(name).gameObject;
+    }
+
+    static AudioClip Clip(string name) => new AudioClip { name = name };
+
+    /// <summary>
+    /// Gives each public or [SerializeField] object field that is still null its scene object: a
+    /// shared object, the object that another script holds under this or another name, or a new
+    /// one named after the field.
+    /// </summary>
+    static void Wire(MonoBehaviour script)
+    {
+        var type = script.GetType();
+        for (var t = type; t != typeof(MonoBehaviour); t = t.BaseType)
+        {
+            foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+                var ft = f.FieldType;
+                var element = ft.IsArray ? ft.GetElementType() : ft;
+                if (!typeof(UnityEngine.Object).IsAssignableFrom(element) || element == typeof(Transform)) continue;
+                var key = type.Name + "." + f.Name;
+                var current = f.GetValue(script);
+                if (current != null && !(current is Array a && (a.Length == 0 || a.Cast<object>().Any(e => e == null))))
+                {
+                    byField[key] = current;
+                    continue;
+                }
+                var value = Resolve(script, f, key, element, ft.IsArray);
+                if (value is GameObject go && element != typeof(GameObject)) value = go.GetComponent(element);
+                f.SetValue(script, value);
+                byField[key] = value;
+            }
+        }
+    }
+
+    static object Resolve(MonoBehaviour script, FieldInfo f, string key, Type element, bool array)
+    {
+        if (Aliases.TryGetValue(key, out var alias) && byField.TryGetValue(alias, out var aliased)) return aliased;
+        if (named.TryGetValue(f.Name, out var shared)) return shared;
+        // Some scripts on ManagerObject hold the same object as another script, under the same
+        // name: the first of their sources that has it wins.
+        if (!Places.ContainsKey(key) && Adopts.TryGetValue(script.GetType().Name, out var sources))
+            foreach (var source in sources)
+                if (byField.TryGetValue(source + "." + f.Name, out var same)) return same;
+        var parent = Parent(script, key);
+        if (array)
+        {
+            int n = Lengths.TryGetValue(f.Name, out var len) ? len : 1;
+            var arr = Array.CreateInstance(element, n);
+            for (int i = 0; i < n; i++) arr.SetValue(Fresh(element, f.Name + i, parent), i);
+            return arr;
+        }
+        return Fresh(element, f.Name, parent);
+    }
+
+    static readonly Dictionary<string, string[]> Adopts = new Dictionary<string, string[]>
+    {
+        ["SoothsayerScript"] = new[] { "AdventurerScript" },
+        ["LanguageScript"] = new[] { "ManagerScript", "HomeScript", "StudioScript", "AdventurerScript", "OrderScript",
+            "SoothsayerScript", "AdgerScript", "RoomScript", "ResumeScript", "AwardsScript" },
+    };
+
+    static GameObject Parent(MonoBehaviour script, string key)
+    {
+        if (Places.TryGetValue(key, out var path))
+        {
+            if (path == "") return null;
+            var parts = path.Split('/');
+            var root = Engine.Roots.First(r => r.name == parts[0]);
+            return parts.Length == 1 ? root : root.transform.Find(string.Join("/", parts.Skip(1))).gameObject;
+        }
+        if (script is OrderScript) return (GameObject)named["order"];
+        if (script is SoothsayerScript || script is AdgerScript) return (GameObject)named["adventurer"];
+        return script.gameObject;
+    }
+
+    static object Fresh(Type element, string name, GameObject parent)
+    {
+        if (element == typeof(GameObject) || typeof(Component).IsAssignableFrom(element))
+        {
+            var go = Child(parent, name);
+            if (Hidden.Contains(name) || name.EndsWith("_window") || name.EndsWith("_dialog") || name.Contains("particle"))
+                go.SetActive(false);
+            return go;
+        }
+        var asset = (UnityEngine.Object)Activator.CreateInstance(element);
+        asset.name = name;
+        return asset;
+    }
+}
