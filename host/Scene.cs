@@ -27,24 +27,34 @@ public static class Scene
         ["awards"] = typeof(AwardsScript),
     };
 
+    // Each table below is grouped by area: the start and the HUD, the shop, the studio, the
+    // tavern, orders, the room with awards and ledgers, then the screens and settings.
+
     /// <summary>Fields that the scripts on ManagerObject share with a screen script under another name.</summary>
     static readonly Dictionary<string, string> Aliases = new Dictionary<string, string>
     {
+        // shop
         ["ManagerScript.home_button_put_all"] = "HomeScript.button_put_all",
         ["ManagerScript.home_button_counter"] = "HomeScript.button_counter",
         ["ManagerScript.home_button_extension"] = "HomeScript.button_extension",
         ["ManagerScript.today_coin_obj"] = "HomeScript.today_coin_obj",
         ["ManagerScript.today_num_obj"] = "HomeScript.today_num_obj",
+        // studio
+        // tavern
+        ["LanguageScript.button_adventurer_request"] = "AdventurerScript.button_adventurer",
+        // orders
         ["OrderScript.list_Content"] = "OrderScript.normal_order_list_content",
         ["OrderScript.speciallist_Content"] = "OrderScript.special_order_list_content",
         ["LanguageScript.button_order_nomal"] = "OrderScript.button_nomal",
         ["LanguageScript.button_order_special"] = "OrderScript.button_special",
-        ["LanguageScript.button_adventurer_request"] = "AdventurerScript.button_adventurer",
+        // room, awards and ledgers
+        // screens and settings
     };
 
     /// <summary>Where a new object for a field goes, when not under its script's own object.</summary>
     static readonly Dictionary<string, string> Places = new Dictionary<string, string>
     {
+        // the start and the HUD
         ["ManagerScript.text_coin"] = "hud",
         ["ManagerScript.text_fame"] = "hud",
         ["ManagerScript.text_day"] = "hud",
@@ -55,65 +65,103 @@ public static class Scene
         ["ManagerScript.button_adventurer"] = "main_button",
         ["ManagerScript.button_order"] = "main_button",
         ["ManagerScript.button_room"] = "main_button",
-        ["ManagerScript.setting_se_button"] = "setting",
-        ["ManagerScript.setting_music_button_basic"] = "setting",
-        ["ManagerScript.setting_music_button_advanced_p"] = "setting",
-        ["ManagerScript.setting_music_button_advanced"] = "setting/setting_music_button_advanced_p",
-        ["ManagerScript.setting_lang_button"] = "setting",
         ["ManagerScript.update_effect"] = "",
+        ["LanguageScript.button_setting"] = "hud",
+        // shop
         ["HomeScript.item_list"] = "home/item_list_window",
         ["HomeScript.item_list_content"] = "home/item_list_window/item_list",
         ["HomeScript.item_put_all_list"] = "home/item_put_all_list_window",
         ["HomeScript.item_put_all_list_content"] = "home/item_put_all_list_window/item_put_all_list",
         ["HomeScript.item_put_all_list_button"] = "home/item_put_all_list_window",
-        ["StudioScript.item_popularity"] = "studio/item_dialog",
-        ["LanguageScript.button_setting"] = "hud",
-        ["LanguageScript.button_home_ledger"] = "home",
         ["LanguageScript.button_itemset"] = "home/item_dialog",
         ["LanguageScript.button_put_all_itemset"] = "home/item_put_all_list_window",
         ["LanguageScript.item_popularity"] = "home/item_dialog",
         ["LanguageScript.item_returnsleep_list_window_comment"] = "home/item_returnsleep_list_window",
         ["LanguageScript.item_put_all_list_window_text"] = "home/item_put_all_list_window",
+        // studio
+        ["StudioScript.item_popularity"] = "studio/item_dialog",
+        ["LanguageScript.item_material_title"] = "studio/item_dialog",
+        ["LanguageScript.button_studio_ledger"] = "studio",
+        // tavern
+        ["LanguageScript.button_itemget"] = "adventurer/item_list_window",
+        ["LanguageScript.button_adventurer_ledger"] = "adventurer",
+        ["AdgerScript.adger_message"] = "adventurer/adger",
+        ["AdgerScript.button_adger_show"] = "adventurer/adger",
+        ["AdgerScript.button_adger_itemget"] = "adventurer/adger",
+        // orders
+        // room, awards and ledgers
+        ["LanguageScript.button_home_ledger"] = "home",
         ["LanguageScript.home_ledger_title"] = "home_ledger",
         ["LanguageScript.button_home_ledger_back"] = "home_ledger",
         ["LanguageScript.awards_title"] = "awards",
         ["LanguageScript.button_home_awards_back"] = "awards",
-        ["LanguageScript.button_studio_ledger"] = "studio",
         ["LanguageScript.button_studio_ledger_back"] = "studio_ledger",
-        ["LanguageScript.item_material_title"] = "studio/item_dialog",
         ["LanguageScript.studio_ledger_title"] = "studio_ledger",
-        ["LanguageScript.button_itemget"] = "adventurer/item_list_window",
-        ["LanguageScript.button_adventurer_ledger"] = "adventurer",
         ["LanguageScript.button_adventurer_ledger_back"] = "adventurer_ledger",
         ["LanguageScript.adventurer_ledger_title"] = "adventurer_ledger",
         ["LanguageScript.adventurer_ledger_sample"] = "adventurer_ledger",
+        // screens and settings
+        ["ManagerScript.setting_se_button"] = "setting",
+        ["ManagerScript.setting_music_button_basic"] = "setting",
+        ["ManagerScript.setting_music_button_advanced_p"] = "setting",
+        ["ManagerScript.setting_music_button_advanced"] = "setting/setting_music_button_advanced_p",
+        ["ManagerScript.setting_lang_button"] = "setting",
         ["LanguageScript.button_moreapps"] = "setting",
         ["LanguageScript.setting_se"] = "setting",
         ["LanguageScript.setting_music"] = "setting",
         ["LanguageScript.setting_lang"] = "setting",
         ["LanguageScript.app_version"] = "setting",
         ["LanguageScript.button_resume_home"] = "resume",
-        ["AdgerScript.adger_message"] = "adventurer/adger",
-        ["AdgerScript.button_adger_show"] = "adventurer/adger",
-        ["AdgerScript.button_adger_itemget"] = "adventurer/adger",
     };
 
-    /// <summary>Objects that the scene holds inactive until the code shows them.</summary>
+    /// <summary>Objects that the scene holds inactive until the code shows them, by field or object name.</summary>
     static readonly HashSet<string> Hidden = new HashSet<string>
     {
-        "item_returnsleep_list_window", "order_message", "specialorder_message", "extension_dialog",
-        "button_counter", "button_extension", "button_put_all", "button_awards", "select_item",
-        "item_create_dialog", "item_dialog", "select_adventurer_window", "select_area_adventurer",
-        "master_message_window", "select_map_window", "soothsayer_message", "adger", "soothsayer",
-        "button_nomal_attention", "button_special_attention", "order_attention",
+        // shop
+        "item_returnsleep_list_window", "order_message", "extension_dialog", "button_counter",
+        "button_extension", "button_put_all", "button_awards", "item_dialog",
+        // studio
+        "select_item", "item_create_dialog",
+        // tavern
+        "select_adventurer_window", "select_area_adventurer", "master_message_window",
+        "select_map_window", "soothsayer_message", "adger", "soothsayer",
+        // orders
+        "specialorder_message", "button_nomal_attention", "button_special_attention", "order_attention",
+        // room, awards and ledgers
+        // screens and settings
+    };
+
+    /// <summary>The scene's buttons and the public method that each one's onClick calls.</summary>
+    static readonly Dictionary<string, string> OnClick = new Dictionary<string, string>
+    {
+        // the start and the HUD
+        ["ManagerScript.button_home"] = "ManagerScript.ButtonHomePush",
+        ["ManagerScript.button_studio"] = "ManagerScript.ButtonStudioPush",
+        ["ManagerScript.button_adventurer"] = "ManagerScript.ButtonAdventurerPush",
+        ["ManagerScript.button_order"] = "ManagerScript.ButtonOrderPush",
+        ["ManagerScript.button_room"] = "ManagerScript.ButtonRoomPush",
+        ["LanguageScript.button_setting"] = "ManagerScript.ButtonSettingPush",
+        // shop
+        // studio
+        // tavern
+        // orders
+        // room, awards and ledgers
+        // screens and settings
     };
 
     /// <summary>Inspector array lengths that the code indexes.</summary>
     static readonly Dictionary<string, int> Lengths = new Dictionary<string, int>
     {
-        ["frame"] = 9, ["smoke_sp"] = 4, ["face_normal"] = 1, ["face_joy"] = 1,
-        ["adventurer_ledger_sample"] = 6, ["setting_music_button_advanced"] = 4,
-        ["music_button_advanced_on"] = 4, ["music_button_advanced_off"] = 4, ["bgm"] = 3,
+        // studio
+        ["smoke_sp"] = 4,
+        // orders
+        ["face_normal"] = 1, ["face_joy"] = 1,
+        // room, awards and ledgers
+        ["frame"] = 9,
+        ["adventurer_ledger_sample"] = 6,
+        // screens and settings
+        ["setting_music_button_advanced"] = 4, ["music_button_advanced_on"] = 4, ["music_button_advanced_off"] = 4,
+        ["bgm"] = 3,
     };
 
     static readonly Dictionary<string, object> named = new Dictionary<string, object>();
@@ -178,6 +226,14 @@ public static class Scene
         foreach (var s in scripts) Wire(s);
         foreach (var c in Engine.Roots.SelectMany(Engine.Subtree).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList())
             if (!scripts.Contains(c)) Wire(c);
+
+        foreach (var kv in OnClick)
+        {
+            var dot = kv.Value.IndexOf('.');
+            var target = scripts.First(c => c.GetType().Name == kv.Value.Substring(0, dot));
+            var method = target.GetType().GetMethod(kv.Value.Substring(dot + 1), Type.EmptyTypes);
+            ((GameObject)byField[kv.Key]).GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => method.Invoke(target, null));
+        }
 
         // The tabs that ManagerScript.Update unlocks start locked.
         foreach (var tab in new[] { "button_adventurer", "button_studio", "button_room" })
