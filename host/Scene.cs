@@ -79,7 +79,28 @@ public static class Scene
         ["LanguageScript.item_returnsleep_list_window_comment"] = "home/item_returnsleep_list_window",
         ["LanguageScript.item_put_all_list_window_text"] = "home/item_put_all_list_window",
         // studio
+        ["StudioScript.item_list_recipe"] = "studio/recipe",
+        ["StudioScript.item_list_combi"] = "studio/combi",
+        ["StudioScript.select_item"] = "studio/combi/item_list_combi",
         ["StudioScript.item_popularity"] = "studio/item_dialog",
+        ["StudioScript.item_name"] = "studio/item_dialog", ["StudioScript.item_icon"] = "studio/item_dialog",
+        ["StudioScript.item_price_icon"] = "studio/item_dialog", ["StudioScript.item_price"] = "studio/item_dialog",
+        ["StudioScript.material_item_0"] = "studio/item_dialog", ["StudioScript.material_item_1"] = "studio/item_dialog",
+        ["StudioScript.material_item_0_name"] = "studio/item_dialog", ["StudioScript.material_item_1_name"] = "studio/item_dialog",
+        ["StudioScript.make_num_group"] = "studio/item_dialog", ["StudioScript.item_before_after"] = "studio/item_dialog",
+        ["StudioScript.button_create"] = "studio/item_dialog", ["StudioScript.error_message"] = "studio/item_dialog",
+        ["StudioScript.button_minus"] = "studio/item_dialog/make_num_group", ["StudioScript.button_plus"] = "studio/item_dialog/make_num_group",
+        ["StudioScript.button_min"] = "studio/item_dialog/make_num_group", ["StudioScript.button_max"] = "studio/item_dialog/make_num_group",
+        ["StudioScript.make_num_obj"] = "studio/item_dialog/make_num_group",
+        ["StudioScript.material_0_before_num"] = "studio/item_dialog/make_num_group", ["StudioScript.material_0_after_num"] = "studio/item_dialog/make_num_group",
+        ["StudioScript.material_1_before_num"] = "studio/item_dialog/make_num_group", ["StudioScript.material_1_after_num"] = "studio/item_dialog/make_num_group",
+        ["StudioScript.item_before_num"] = "studio/item_dialog/item_before_after", ["StudioScript.item_after_num"] = "studio/item_dialog/item_before_after",
+        ["StudioScript.item_create_work"] = "studio/item_create_dialog", ["StudioScript.item_create_completed"] = "studio/item_create_dialog",
+        ["StudioScript.smoke"] = "studio/item_create_dialog", ["StudioScript.paperparticle"] = "studio/item_create_dialog",
+        ["StudioScript.complete_item"] = "studio/item_create_dialog", ["StudioScript.complete_item_name"] = "studio/item_create_dialog",
+        ["StudioScript.create_dialog_material_0"] = "studio/item_create_dialog", ["StudioScript.create_dialog_material_1"] = "studio/item_create_dialog",
+        ["StudioScript.button_complete"] = "studio/item_create_dialog", ["StudioScript.create_message"] = "studio/item_create_dialog",
+        ["StudioScript.new_badge"] = "studio/item_create_dialog", ["StudioScript.create_num_text"] = "studio/item_create_dialog",
         ["LanguageScript.item_material_title"] = "studio/item_dialog",
         ["LanguageScript.button_studio_ledger"] = "studio",
         // tavern
@@ -143,6 +164,16 @@ public static class Scene
         ["LanguageScript.button_setting"] = "ManagerScript.ButtonSettingPush",
         // shop
         // studio
+        ["StudioScript.button_recipe"] = "StudioScript.ButtonRecipePush",
+        ["StudioScript.button_combi"] = "StudioScript.ButtonCombiPush",
+        ["StudioScript.button_minus"] = "StudioScript.ButtonMakeNumMinus",
+        ["StudioScript.button_plus"] = "StudioScript.ButtonMakeNumPlus",
+        ["StudioScript.button_min"] = "StudioScript.ButtonMakeNumMin",
+        ["StudioScript.button_max"] = "StudioScript.ButtonMakeNumMax",
+        ["StudioScript.button_create"] = "StudioScript.ButtonCreatePush",
+        ["StudioScript.button_complete"] = "StudioScript.ButtonCompletePush",
+        ["LanguageScript.button_studio_ledger"] = "ManagerScript.ButtonStudioLedgerPush",
+        ["LanguageScript.button_studio_ledger_back"] = "ManagerScript.ButtonStudioPush",
         // tavern
         // orders
         // room, awards and ledgers
@@ -211,6 +242,7 @@ public static class Scene
         var adventurer = (GameObject)named["adventurer"];
         BuildShop(home);
         BuildTavern(adventurer);
+        BuildStudio((GameObject)named["studio"]);
         BuildPrefabs();
 
         var scripts = new List<MonoBehaviour>();
@@ -316,6 +348,13 @@ public static class Scene
         var soothsayer = Child(adventurer, "soothsayer");
         soothsayer.AddComponent<SoothsayerObjScript>();
         named["soothsayer_obj"] = soothsayer;
+    }
+
+    /// <summary>The item dialog's close button, which no field names.</summary>
+    static void BuildStudio(GameObject studio)
+    {
+        var close = Child(Child(studio, "item_dialog"), "button_close");
+        close.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(() => studio.GetComponent<StudioScript>().ButtonItemDialogClosePush());
     }
 
     /// <summary>The prefabs that carry scripts or values: the customers.</summary>
