@@ -88,6 +88,21 @@ public static class Scene
         ["AdgerScript.adger_message"] = "adventurer/adger",
         ["AdgerScript.button_adger_show"] = "adventurer/adger",
         ["AdgerScript.button_adger_itemget"] = "adventurer/adger",
+        ["AdventurerScript.adventurer_name"] = "adventurer/select_adventurer_window",
+        ["AdventurerScript.adventure_area_map"] = "adventurer/select_adventurer_window",
+        ["AdventurerScript.adventure_collectingability"] = "adventurer/select_adventurer_window",
+        ["AdventurerScript.adventurer_coin"] = "adventurer/select_adventurer_window",
+        ["AdventurerScript.button_adventurer"] = "adventurer/select_adventurer_window",
+        ["AdventurerScript.map_point_layer"] = "adventurer/select_adventurer_window",
+        ["AdventurerScript.map_name"] = "adventurer/select_adventurer_window",
+        ["AdventurerScript.map_time"] = "adventurer/select_adventurer_window",
+        ["AdventurerScript.area_adventurer_name"] = "adventurer/select_area_adventurer",
+        ["AdventurerScript.area_adventurer_map"] = "adventurer/select_area_adventurer",
+        ["AdventurerScript.area_adventurer_time"] = "adventurer/select_area_adventurer",
+        ["AdventurerScript.getitem_list"] = "adventurer/item_list_window",
+        ["SoothsayerScript.message_text"] = "adventurer/soothsayer_message",
+        ["SoothsayerScript.button_soothsayer_pay"] = "adventurer/soothsayer_message",
+        ["SoothsayerScript.button_soothsayer_show"] = "adventurer/soothsayer_message",
         // orders
         // room, awards and ledgers
         ["LanguageScript.button_home_ledger"] = "home",
@@ -144,6 +159,12 @@ public static class Scene
         // shop
         // studio
         // tavern
+        ["AdventurerScript.button_adventurer"] = "AdventurerScript.ButtonRequestPush",
+        ["LanguageScript.button_itemget"] = "AdventurerScript.ButtonItemgetPush",
+        ["SoothsayerScript.button_soothsayer_pay"] = "SoothsayerScript.PayCoin",
+        ["SoothsayerScript.button_soothsayer_show"] = "SoothsayerScript.AdShow",
+        ["AdgerScript.button_adger_show"] = "AdgerScript.AdShow",
+        ["AdgerScript.button_adger_itemget"] = "AdgerScript.AdgerItemGet",
         // orders
         // room, awards and ledgers
         // screens and settings
