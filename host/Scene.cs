@@ -89,6 +89,19 @@ public static class Scene
         ["AdgerScript.button_adger_show"] = "adventurer/adger",
         ["AdgerScript.button_adger_itemget"] = "adventurer/adger",
         // orders
+        ["OrderScript.order_attention"] = "main_button/button_order",
+        ["OrderScript.order_list"] = "order/normal_order",
+        ["OrderScript.normal_order_list_content"] = "order/normal_order/order_list",
+        ["OrderScript.specialorder_list"] = "order/special_order",
+        ["OrderScript.special_order_list_content"] = "order/special_order/specialorder_list",
+        ["OrderScript.button_nomal_attention"] = "order/button_nomal",
+        ["OrderScript.button_special_attention"] = "order/button_special",
+        ["OrderScript.order_message"] = "",
+        ["OrderScript.order_message_text"] = "order_message",
+        ["OrderScript.order_character"] = "order_message",
+        ["OrderScript.specialorder_message"] = "",
+        ["OrderScript.specialorder_message_text"] = "specialorder_message",
+        ["OrderScript.specialorder_character"] = "specialorder_message",
         // room, awards and ledgers
         ["LanguageScript.button_home_ledger"] = "home",
         ["LanguageScript.home_ledger_title"] = "home_ledger",
@@ -127,6 +140,7 @@ public static class Scene
         "select_map_window", "soothsayer_message", "adger", "soothsayer",
         // orders
         "specialorder_message", "button_nomal_attention", "button_special_attention", "order_attention",
+        "special_order",
         // room, awards and ledgers
         // screens and settings
     };
@@ -145,6 +159,8 @@ public static class Scene
         // studio
         // tavern
         // orders
+        ["OrderScript.button_nomal"] = "OrderScript.ButtonNormalOrderPush",
+        ["OrderScript.button_special"] = "OrderScript.ButtonSpecialOrderPush",
         // room, awards and ledgers
         // screens and settings
     };
