@@ -1081,11 +1081,11 @@ public class OrderScript : MonoBehaviour
 					{
 						if( date_now == order_data[i].delivery_date_now.Date )
 						{
-							temp_date = "today's";
+							temp_date = "today's ";
 						}
 						else if( date_now.AddDays(1) == order_data[i].delivery_date_now.Date )
 						{
-							temp_date = "tomorrow's";
+							temp_date = "tomorrow's ";
 						}
 						else
 						{
