@@ -146,6 +146,12 @@ public static class Scene
         // tavern
         // orders
         // room, awards and ledgers
+        ["LanguageScript.button_home_ledger"] = "ManagerScript.ButtonHomeLedgerPush",
+        ["LanguageScript.button_home_ledger_back"] = "ManagerScript.ButtonHomePush",
+        ["LanguageScript.button_awards"] = "ManagerScript.ButtonAwardsPush",
+        ["LanguageScript.button_home_awards_back"] = "ManagerScript.ButtonHomePush",
+        ["LanguageScript.button_adventurer_ledger"] = "ManagerScript.ButtonAdventurerLedgerPush",
+        ["LanguageScript.button_adventurer_ledger_back"] = "ManagerScript.ButtonAdventurerPush",
         // screens and settings
     };
 
@@ -211,6 +217,7 @@ public static class Scene
         var adventurer = (GameObject)named["adventurer"];
         BuildShop(home);
         BuildTavern(adventurer);
+        BuildRoom((GameObject)named["room"]);
         BuildPrefabs();
 
         var scripts = new List<MonoBehaviour>();
@@ -316,6 +323,24 @@ public static class Scene
         var soothsayer = Child(adventurer, "soothsayer");
         soothsayer.AddComponent<SoothsayerObjScript>();
         named["soothsayer_obj"] = soothsayer;
+    }
+
+    /// <summary>
+    /// The room's furniture: each piece that a purchase shows starts hidden, with a child where the
+    /// purchase particle goes, and each piece that a purchase replaces starts shown.
+    /// </summary>
+    static void BuildRoom(GameObject room)
+    {
+        var parent = Child(room, "room_item_parent");
+        named["room_item_parent"] = parent;
+        foreach (var item in ManagerScript.room_item_data)
+            if (item.del_itemname != "") Child(parent, item.del_itemname);
+        foreach (var item in ManagerScript.room_item_data)
+        {
+            var piece = Child(parent, item.add_itemname);
+            Child(piece, "model");
+            piece.SetActive(false);
+        }
     }
 
     /// <summary>The prefabs that carry scripts or values: the customers.</summary>
