@@ -24,6 +24,7 @@ public static class Scene
         ["resume"] = typeof(ResumeScript),
         ["home_ledger"] = typeof(HomeLedgerScript),
         ["studio_ledger"] = typeof(StudioLedgerScript),
+        ["adventurer_ledger"] = typeof(AdventurerLedgerScript),
         ["awards"] = typeof(AwardsScript),
     };
 
@@ -99,7 +100,7 @@ public static class Scene
         ["LanguageScript.studio_ledger_title"] = "studio_ledger",
         ["LanguageScript.button_adventurer_ledger_back"] = "adventurer_ledger",
         ["LanguageScript.adventurer_ledger_title"] = "adventurer_ledger",
-        ["LanguageScript.adventurer_ledger_sample"] = "adventurer_ledger",
+        ["LanguageScript.adventurer_ledger_sample"] = "adventurer_ledger/graph_sample",
         // screens and settings
         ["ManagerScript.setting_se_button"] = "setting",
         ["ManagerScript.setting_music_button_basic"] = "setting",
