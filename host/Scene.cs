@@ -24,6 +24,7 @@ public static class Scene
         ["resume"] = typeof(ResumeScript),
         ["home_ledger"] = typeof(HomeLedgerScript),
         ["studio_ledger"] = typeof(StudioLedgerScript),
+        ["adventurer_ledger"] = typeof(AdventurerLedgerScript),
         ["awards"] = typeof(AwardsScript),
     };
 
@@ -148,7 +149,7 @@ public static class Scene
         ["LanguageScript.studio_ledger_title"] = "studio_ledger",
         ["LanguageScript.button_adventurer_ledger_back"] = "adventurer_ledger",
         ["LanguageScript.adventurer_ledger_title"] = "adventurer_ledger",
-        ["LanguageScript.adventurer_ledger_sample"] = "adventurer_ledger",
+        ["LanguageScript.adventurer_ledger_sample"] = "adventurer_ledger/graph_sample",
         // screens and settings
         ["ManagerScript.setting_se_button"] = "setting",
         ["ManagerScript.setting_music_button_basic"] = "setting",
@@ -214,6 +215,12 @@ public static class Scene
         ["OrderScript.button_nomal"] = "OrderScript.ButtonNormalOrderPush",
         ["OrderScript.button_special"] = "OrderScript.ButtonSpecialOrderPush",
         // room, awards and ledgers
+        ["LanguageScript.button_home_ledger"] = "ManagerScript.ButtonHomeLedgerPush",
+        ["LanguageScript.button_home_ledger_back"] = "ManagerScript.ButtonHomePush",
+        ["LanguageScript.button_awards"] = "ManagerScript.ButtonAwardsPush",
+        ["LanguageScript.button_home_awards_back"] = "ManagerScript.ButtonHomePush",
+        ["LanguageScript.button_adventurer_ledger"] = "ManagerScript.ButtonAdventurerLedgerPush",
+        ["LanguageScript.button_adventurer_ledger_back"] = "ManagerScript.ButtonAdventurerPush",
         // screens and settings
     };
 
@@ -280,6 +287,7 @@ public static class Scene
         BuildShop(home);
         BuildTavern(adventurer);
         BuildStudio((GameObject)named["studio"]);
+        BuildRoom((GameObject)named["room"]);
         BuildPrefabs();
 
         var scripts = new List<MonoBehaviour>();
@@ -392,6 +400,24 @@ public static class Scene
     {
         var close = Child(Child(studio, "item_dialog"), "button_close");
         close.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(() => studio.GetComponent<StudioScript>().ButtonItemDialogClosePush());
+    }
+
+    /// <summary>
+    /// The room's furniture: each piece that a purchase shows starts hidden, with a child where the
+    /// purchase particle goes, and each piece that a purchase replaces starts shown.
+    /// </summary>
+    static void BuildRoom(GameObject room)
+    {
+        var parent = Child(room, "room_item_parent");
+        named["room_item_parent"] = parent;
+        foreach (var item in ManagerScript.room_item_data)
+            if (item.del_itemname != "") Child(parent, item.del_itemname);
+        foreach (var item in ManagerScript.room_item_data)
+        {
+            var piece = Child(parent, item.add_itemname);
+            Child(piece, "model");
+            piece.SetActive(false);
+        }
     }
 
     /// <summary>The prefabs that carry scripts or values: the customers.</summary>
