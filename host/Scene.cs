@@ -39,6 +39,7 @@ public static class Scene
         ["ManagerScript.home_button_extension"] = "HomeScript.button_extension",
         ["ManagerScript.today_coin_obj"] = "HomeScript.today_coin_obj",
         ["ManagerScript.today_num_obj"] = "HomeScript.today_num_obj",
+        ["LanguageScript.button_put_all_itemset"] = "HomeScript.item_put_all_list_button",
         // studio
         // tavern
         ["LanguageScript.button_adventurer_request"] = "AdventurerScript.button_adventurer",
@@ -74,7 +75,6 @@ public static class Scene
         ["HomeScript.item_put_all_list_content"] = "home/item_put_all_list_window/item_put_all_list",
         ["HomeScript.item_put_all_list_button"] = "home/item_put_all_list_window",
         ["LanguageScript.button_itemset"] = "home/item_dialog",
-        ["LanguageScript.button_put_all_itemset"] = "home/item_put_all_list_window",
         ["LanguageScript.item_popularity"] = "home/item_dialog",
         ["LanguageScript.item_returnsleep_list_window_comment"] = "home/item_returnsleep_list_window",
         ["LanguageScript.item_put_all_list_window_text"] = "home/item_put_all_list_window",
@@ -142,6 +142,17 @@ public static class Scene
         ["ManagerScript.button_room"] = "ManagerScript.ButtonRoomPush",
         ["LanguageScript.button_setting"] = "ManagerScript.ButtonSettingPush",
         // shop
+        ["LanguageScript.button_itemset"] = "HomeScript.ItemSetManual",
+        ["home/item_dialog/button_close"] = "HomeScript.ButtonItemDialogClosePush",
+        ["home/item_list_window/button_close"] = "HomeScript.ButtonItemlistClosePush",
+        ["HomeScript.button_put_all"] = "HomeScript.ButtonPutAllPush",
+        ["HomeScript.item_put_all_list_button"] = "HomeScript.ItemSetAuto",
+        ["home/item_put_all_list_window/button_close"] = "HomeScript.ButtonPutAllClosePush",
+        ["HomeScript.button_counter"] = "HomeScript.ButtonCounterPush",
+        ["HomeScript.button_extension"] = "HomeScript.ButtonExtensionPush",
+        ["home/extension_dialog/button_extension_ok"] = "HomeScript.ButtonExtensionOKPush",
+        ["home/extension_dialog/button_close"] = "HomeScript.ButtonExtensionDialogClosePush",
+        ["home/item_returnsleep_list_window/button_ok"] = "HomeScript.ButtonItemOkPush",
         // studio
         // tavern
         // orders
@@ -284,6 +295,10 @@ public static class Scene
             close.transform.localPosition = new Vector3(end + Step, 0, 0);
         }
         named["customer_group"] = Child(home, "customer_group");
+
+        // The dialogs' buttons that no field names are listed in OnClick by their path.
+        foreach (var key in OnClick.Keys.Where(k => k.StartsWith("home/")))
+            byField[key] = Child(home, key.Substring(5));
     }
 
     static void Point(GameObject parent, string name, float x)
