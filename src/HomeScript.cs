@@ -827,7 +827,7 @@ public class HomeScript : MonoBehaviour
                     counter_data[i_counter_id].state = 2;
                 }
 
-                Counters.transform.Find("Counter" + select_counter.ToString("00")).transform.Find("Select").gameObject.SetActive(false);
+                Counters.transform.Find("Counter" + i_counter_id.ToString("00")).transform.Find("Select").gameObject.SetActive(false);
                 select_counter = -1;
 
                 // リストを閉じる
