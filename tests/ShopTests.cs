@@ -154,7 +154,7 @@ public class ShopTests : Play
     [InlineData(19, true, true)]
     public void TodaysSalesShowWithRoomItem2Or19(int roomItem, bool coin, bool num)
     {
-        var output = Run(() => ManagerScript.room_item_data[roomItem].state = roomItem > 0 ? 1 : 0, "show home");
+        var output = Run(() => { if (roomItem > 0) ManagerScript.room_item_data[roomItem].state = 1; }, "show home");
 
         Assert.Equal(coin, output.Contains("home/today_coin_obj: Today's sales : 0"));
         Assert.Equal(num, output.Contains("home/today_num_obj: Number of items sold today : 0"));
