@@ -330,9 +330,9 @@ public class HomeScript : MonoBehaviour
         
 
         // 定期的に送られるお客さんを指定し
-        if (PlayerPrefs.HasKey("OrderTime"))
+        if (PlayerPrefs.HasKey("ordertime"))
         {
-            ordertime = DateTime.Parse(PlayerPrefs.GetString("OrderTime"));
+            ordertime = DateTime.Parse(PlayerPrefs.GetString("ordertime"));
         }
         else
         {
@@ -827,7 +827,7 @@ public class HomeScript : MonoBehaviour
                     counter_data[i_counter_id].state = 2;
                 }
 
-                Counters.transform.Find("Counter" + select_counter.ToString("00")).transform.Find("Select").gameObject.SetActive(false);
+                Counters.transform.Find("Counter" + i_counter_id.ToString("00")).transform.Find("Select").gameObject.SetActive(false);
                 select_counter = -1;
 
                 // リストを閉じる
