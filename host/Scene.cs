@@ -147,6 +147,11 @@ public static class Scene
         // orders
         // room, awards and ledgers
         // screens and settings
+        ["ManagerScript.setting_se_button"] = "ManagerScript.setting_se_change",
+        ["ManagerScript.setting_music_button_basic"] = "ManagerScript.setting_music_change",
+        ["ManagerScript.setting_lang_button"] = "ManagerScript.setting_lang_change",
+        ["LanguageScript.button_moreapps"] = "ManagerScript.MoreAppsClick",
+        ["LanguageScript.button_resume_home"] = "ResumeScript.ButtonHomePush",
     };
 
     /// <summary>Inspector array lengths that the code indexes.</summary>
@@ -235,12 +240,26 @@ public static class Scene
             ((GameObject)byField[kv.Key]).GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => method.Invoke(target, null));
         }
 
+        WireMusicButtons();
+
         // The tabs that ManagerScript.Update unlocks start locked.
         foreach (var tab in new[] { "button_adventurer", "button_studio", "button_room" })
             ((GameObject)byField["ManagerScript." + tab]).GetComponent<UnityEngine.UI.Button>().interactable = false;
 
         manager.SetActive(true);
         return manager;
+    }
+
+    /// <summary>Screens and settings: each music button of the globe panel picks its song, 0 being off.</summary>
+    static void WireMusicButtons()
+    {
+        var manager = ((GameObject)named["managerobject"]).GetComponent<ManagerScript>();
+        var buttons = (GameObject[])byField["ManagerScript.setting_music_button_advanced"];
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            int song = i;
+            buttons[i].GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => manager.setting_music_change_advanced(song));
+        }
     }
 
     static MonoBehaviour Script(List<MonoBehaviour> scripts, Type t) => scripts.First(s => s.GetType() == t);
