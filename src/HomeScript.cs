@@ -330,9 +330,9 @@ public class HomeScript : MonoBehaviour
         
 
         // 定期的に送られるお客さんを指定し
-        if (PlayerPrefs.HasKey("OrderTime"))
+        if (PlayerPrefs.HasKey("ordertime"))
         {
-            ordertime = DateTime.Parse(PlayerPrefs.GetString("OrderTime"));
+            ordertime = DateTime.Parse(PlayerPrefs.GetString("ordertime"));
         }
         else
         {
