@@ -759,7 +759,6 @@ public class OrderScript : MonoBehaviour
 		OrderlistUpdate();
 		SpecialOrderlistUpdate();
 		
-		attention_flag = false;
 	}
 	
 	public GameObject order_message;
