@@ -182,7 +182,7 @@ public class ScreenTests : Play
         Assert.InRange(DateTime.Now - Obj("home").GetComponent<HomeScript>().ordertime, TimeSpan.FromMinutes(89), TimeSpan.FromMinutes(91));
         Assert.Equal((1, 2), (AdventurerScript.adventurer_data[1].state, AdventurerScript.adventurer_data[1].last_area));
         Assert.True(OrderScript.order_data[0].comp_flag && OrderScript.order_data[1].end_flag && OrderScript.specialorder_data[2].view_flag);
-        Assert.True(Obj("order/order_attention").activeSelf);
+        Assert.True(Obj("main_button/button_order/order_attention").activeSelf);
         Assert.Equal(1, ManagerScript.room_item_data[2].state);
         Assert.False(ManagerScript.setting_se);
         Assert.Contains("home/today_coin_obj: Today's sales : 120", output);
