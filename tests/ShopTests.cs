@@ -105,7 +105,7 @@ public class ShopTests : Play
     }
 
     [Theory]
-    [InlineData(-1, 20)]
+    [InlineData(-20, 20)]
     [InlineData(1, 0)]
     public void SalesWhileAwayOnRestart(double lastTime, int coin)
     {
@@ -126,7 +126,7 @@ public class ShopTests : Play
     public void SalesWhileAwayOnResume()
     {
         Run("click Counter00", "click herb", "click button_itemset", "pause");
-        PlayerPrefs.SetString("LastTime", Time(-1));
+        PlayerPrefs.SetString("LastTime", Time(-20));
 
         Engine.Broadcast("OnApplicationPause", false);
 
