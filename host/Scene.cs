@@ -306,6 +306,8 @@ public static class Scene
         BuildRoom((GameObject)named["room"]);
         BuildPrefabs();
 
+        // The screens' scripts come before ManagerObject's in the frame's order, so that on a
+        // resume HomeScript replays the time away before ManagerScript hides the shop.
         var scripts = new List<MonoBehaviour>();
         foreach (var kv in ScreenScripts)
             scripts.Add((MonoBehaviour)((GameObject)named[kv.Key]).AddComponent(kv.Value));

@@ -49,16 +49,18 @@ public class OrderTests : Play
     }
 
     [Theory]
-    [InlineData(0, new[] { 0, 1, 2 })]
-    [InlineData(1, new[] { 0, 1, 2, 3, 4, 9, 10, 11 })]
-    [InlineData(6, new[] { 0, 1, 2, 3, 4, 5, 6, 7, 9, 10, 11 })]
-    [InlineData(11, new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14 })]
-    public void TabsUnlockingRevealTasks(int fame, int[] shown)
+    [InlineData(0, new[] { 0, 1, 2 }, "")]
+    [InlineData(5, new[] { 0, 1, 2, 3, 4, 9, 10, 11 }, "adventurer")]
+    [InlineData(10, new[] { 0, 1, 2, 3, 4, 5, 6, 7, 9, 10, 11 }, "adventurer,studio")]
+    [InlineData(11, new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14 }, "adventurer,studio,room")]
+    public void TabsUnlockingRevealTasks(int fame, int[] shown, string open)
     {
         var output = Run(() => ManagerScript.fame = fame, "wait 1", "call ManagerScript.ButtonOrderPush", "show order/normal_order");
 
         var rows = Lines(output, Normal).Where(l => l.Contains("/Text: ")).Select(l => int.Parse(l.Substring(Normal.Length + 5).Split('/')[0]));
         Assert.Equal(shown, rows.OrderBy(i => i));
+        var tabs = new[] { "adventurer", "studio", "room" }.Where(t => Program.Find("main_button/button_" + t).GetComponent<UnityEngine.UI.Button>().interactable);
+        Assert.Equal(open, string.Join(",", tabs));
     }
 
     [Fact]

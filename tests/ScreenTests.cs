@@ -52,19 +52,6 @@ public class ScreenTests : Play
         Assert.Equal(48, Obj("update_effect/glitter0").transform.localPosition.y);
     }
 
-    [Theory]
-    [InlineData(0, "")]
-    [InlineData(5, "adventurer")]
-    [InlineData(10, "adventurer,studio")]
-    [InlineData(11, "adventurer,studio,room")]
-    public void FameUnlocksTabsPastEachThreshold(int fame, string open)
-    {
-        Run(() => ManagerScript.fame = fame, "wait 0.1");
-
-        var tabs = new[] { "adventurer", "studio", "room" }.Where(t => Obj("main_button/button_" + t).GetComponent<Button>().interactable);
-        Assert.Equal(open, string.Join(",", tabs));
-    }
-
     [Fact]
     public void SettingsChangeAndAreKept()
     {
