@@ -215,6 +215,7 @@ public static class Scene
         ["StudioScript.button_complete"] = "StudioScript.ButtonCompletePush",
         ["LanguageScript.button_studio_ledger"] = "ManagerScript.ButtonStudioLedgerPush",
         ["LanguageScript.button_studio_ledger_back"] = "ManagerScript.ButtonStudioPush",
+        ["studio/item_dialog/button_close"] = "StudioScript.ButtonItemDialogClosePush",
         // tavern
         ["AdventurerScript.button_adventurer"] = "AdventurerScript.ButtonRequestPush",
         ["LanguageScript.button_itemget"] = "AdventurerScript.ButtonItemgetPush",
@@ -302,7 +303,6 @@ public static class Scene
         var adventurer = (GameObject)named["adventurer"];
         BuildShop(home);
         BuildTavern(adventurer);
-        BuildStudio((GameObject)named["studio"]);
         BuildRoom((GameObject)named["room"]);
         BuildPrefabs();
 
@@ -327,7 +327,9 @@ public static class Scene
             var dot = kv.Value.IndexOf('.');
             var target = scripts.First(c => c.GetType().Name == kv.Value.Substring(0, dot));
             var method = target.GetType().GetMethod(kv.Value.Substring(dot + 1), Type.EmptyTypes);
-            ((GameObject)byField[kv.Key]).GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => method.Invoke(target, null));
+            // A button that no field names is listed by its path.
+            var button = kv.Key.Contains('/') ? At(kv.Key) : (GameObject)byField[kv.Key];
+            button.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => method.Invoke(target, null));
         }
 
         WireMusicButtons();
@@ -393,10 +395,6 @@ public static class Scene
             close.transform.localPosition = new Vector3(end + Step, 0, 0);
         }
         named["customer_group"] = Child(home, "customer_group");
-
-        // The dialogs' buttons that no field names are listed in OnClick by their path.
-        foreach (var key in OnClick.Keys.Where(k => k.StartsWith("home/")))
-            byField[key] = Child(home, key.Substring(5));
     }
 
     static void Point(GameObject parent, string name, float x)
@@ -429,13 +427,6 @@ public static class Scene
         var soothsayer = Child(adventurer, "soothsayer");
         soothsayer.AddComponent<SoothsayerObjScript>();
         named["soothsayer_obj"] = soothsayer;
-    }
-
-    /// <summary>The item dialog's close button, which no field names.</summary>
-    static void BuildStudio(GameObject studio)
-    {
-        var close = Child(Child(studio, "item_dialog"), "button_close");
-        close.AddComponent<UnityEngine.UI.Button>().onClick.AddListener(() => studio.GetComponent<StudioScript>().ButtonItemDialogClosePush());
     }
 
     /// <summary>
@@ -540,16 +531,18 @@ public static class Scene
 
     static GameObject Parent(MonoBehaviour script, string key)
     {
-        if (Places.TryGetValue(key, out var path))
-        {
-            if (path == "") return null;
-            var parts = path.Split('/');
-            var root = Engine.Roots.First(r => r.name == parts[0]);
-            return parts.Length == 1 ? root : root.transform.Find(string.Join("/", parts.Skip(1))).gameObject;
-        }
+        if (Places.TryGetValue(key, out var path)) return path == "" ? null : At(path);
         if (script is OrderScript) return (GameObject)named["order"];
         if (script is SoothsayerScript || script is AdgerScript) return (GameObject)named["adventurer"];
         return script.gameObject;
+    }
+
+    /// <summary>The object at a path from a root, made where the scene lacks it.</summary>
+    static GameObject At(string path)
+    {
+        int slash = path.IndexOf('/');
+        var root = Child(null, slash < 0 ? path : path.Substring(0, slash));
+        return slash < 0 ? root : Child(root, path.Substring(slash + 1));
     }
 
     static object Fresh(Type element, string name, GameObject parent)
