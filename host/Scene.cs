@@ -108,6 +108,7 @@ public static class Scene
         ["LanguageScript.button_itemget"] = "adventurer/item_list_window",
         ["LanguageScript.button_adventurer_ledger"] = "adventurer",
         ["AdgerScript.adger_message"] = "adventurer/adger",
+        ["AdgerScript.adger_item_message"] = "adventurer/adger",
         ["AdgerScript.button_adger_show"] = "adventurer/adger",
         ["AdgerScript.button_adger_itemget"] = "adventurer/adger",
         ["AdventurerScript.adventurer_name"] = "adventurer/select_adventurer_window",

@@ -12,6 +12,7 @@ public class AdgerScript : MonoBehaviour
 {
     public GameObject adger;                  //行商人とそのウィンドウ
     public GameObject adger_message;
+    public GameObject adger_item_message;     //もらった物の知らせ
     public GameObject button_adger_show;
     public GameObject button_adger_itemget;
 
@@ -59,6 +60,7 @@ public class AdgerScript : MonoBehaviour
             adger.SetActive(true);
             button_adger_show.SetActive(false);
             button_adger_itemget.SetActive(true);
+            adger_item_message.SetActive(false);
         }
         else if (GetComponent<AdRewardScript>().IsLoaded() &&
             !(ManagerScript.adgertime < DateTime.Now && DateTime.Now < ManagerScript.adgertime.Add(ad_interval)))
@@ -66,6 +68,7 @@ public class AdgerScript : MonoBehaviour
             adger.SetActive(true);
             button_adger_show.SetActive(true);
             button_adger_itemget.SetActive(false);
+            adger_item_message.SetActive(false);
         }
         else
         {
@@ -140,7 +143,8 @@ public class AdgerScript : MonoBehaviour
             message_en = "You got " + crystal_num + " " + ManagerScript.item_data[crystal_id].name_en + ".";
         }
 
-        adger_message.GetComponent<Text>().text = ManagerScript.setting_lang == (int)ManagerScript.Lang.Ja ? message_ja : message_en;
+        adger_item_message.GetComponent<Text>().text = ManagerScript.setting_lang == (int)ManagerScript.Lang.Ja ? message_ja : message_en;
+        adger_item_message.SetActive(true);
         button_adger_itemget.SetActive(false);
         au.PlayOneShot(item_get_sound);
 

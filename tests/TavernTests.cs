@@ -144,7 +144,7 @@ public class TavernTests : Play
             "show adventurer/adger", "call AdgerScript.AdgerItemGet", "call AdgerScript.ButtonAdgerClosePush", "show adventurer/adger");
 
         Assert.Single(Lines(output, "adventurer/adger/button_adger_itemget"));
-        Assert.Matches("adger_message: (You got 3 Crystal|You learned the recipe for .+)\\.", Lines(output, "adventurer/adger/adger_message").Last());
+        Assert.Matches("adger_item_message: (You got 3 Crystal|You learned the recipe for .+)\\.", Assert.Single(Lines(output, "adventurer/adger/adger_item_message")));
         Assert.Equal(2, Lines(output, "adventurer/adger/adger_message").Length);
         Assert.Equal(1, Gifts(known));
         Assert.False(ManagerScript.adger_ad_rewarded);
