@@ -150,7 +150,6 @@ namespace UnityEngine
 
     public static class Resources
     {
-        static readonly Dictionary<string, GameObject> loaded = new Dictionary<string, GameObject>();
 
         /// <summary>
         /// The prefab that the host registered for this path, or else an empty object named after
