@@ -150,7 +150,6 @@ namespace UnityEngine
 
     public static class Resources
     {
-
         /// <summary>
         /// The prefab that the host registered for this path, or else an empty object named after
         /// the last part of the path, kept outside the scene as a prefab asset is.
