@@ -1538,7 +1538,7 @@ public class AdventurerScript : MonoBehaviour
     //派遣できるなら選択中のウィンドウを閉じる
     public void ButtonAdventurerPush()
     {
-        // The flag set in SelectAdventurer also decides whether this button closes the window.
+        // The flag set in SelectAdventurer only decides whether this button closes the window.
         // ButtonRequestPush checks the coin again itself.
         if (adventurer_go_area_flag == true)
         {
@@ -1609,7 +1609,7 @@ public class AdventurerScript : MonoBehaviour
         map_time.GetComponent<Text>().text = temp_text;
 
         //派遣ボタンアクティブ
-        button_adventurer.GetComponent<Button>().interactable = adventurer_go_area_flag;
+        button_adventurer.GetComponent<Button>().interactable = true;
 
         au.PlayOneShot(button_push_sound);
 
