@@ -205,6 +205,7 @@ public static class Scene
         ["home/extension_dialog/button_extension_ok"] = "HomeScript.ButtonExtensionOKPush",
         ["home/extension_dialog/button_close"] = "HomeScript.ButtonExtensionDialogClosePush",
         ["home/item_returnsleep_list_window/button_ok"] = "HomeScript.ButtonItemOkPush",
+        ["HomeScript.message_mimi_induce"] = "LanguageScript.message_mimi_induce_off",
         // studio
         ["StudioScript.button_recipe"] = "StudioScript.ButtonRecipePush",
         ["StudioScript.button_combi"] = "StudioScript.ButtonCombiPush",
@@ -224,6 +225,11 @@ public static class Scene
         ["SoothsayerScript.button_soothsayer_show"] = "SoothsayerScript.AdShow",
         ["AdgerScript.button_adger_show"] = "AdgerScript.AdShow",
         ["AdgerScript.button_adger_itemget"] = "AdgerScript.AdgerItemGet",
+        ["adventurer/master_message_window/button_close"] = "AdventurerScript.ButtonMasterClosePush",
+        ["adventurer/soothsayer_message/button_close"] = "SoothsayerScript.ButtonSoothsayerClosePush",
+        ["adventurer/adger/button_close"] = "AdgerScript.ButtonAdgerClosePush",
+        ["adventurer/select_adventurer_window/button_close"] = "AdventurerScript.ButtonSelectAdventurerClosePush",
+        ["adventurer/select_area_adventurer/button_close"] = "AdventurerScript.ButtonSelectAreaAdventurerClosePush",
         // orders
         ["OrderScript.button_nomal"] = "OrderScript.ButtonNormalOrderPush",
         ["OrderScript.button_special"] = "OrderScript.ButtonSpecialOrderPush",
@@ -240,6 +246,7 @@ public static class Scene
         ["ManagerScript.setting_lang_button"] = "ManagerScript.setting_lang_change",
         ["LanguageScript.button_moreapps"] = "ManagerScript.MoreAppsClick",
         ["LanguageScript.button_resume_home"] = "ResumeScript.ButtonHomePush",
+        ["setting/button_back"] = "ManagerScript.ButtonHomePush",
     };
 
     /// <summary>Inspector array lengths that the code indexes.</summary>
@@ -334,6 +341,7 @@ public static class Scene
         }
 
         WireMusicButtons();
+        WireTavernButtons();
 
         // The tabs that ManagerScript.Update unlocks start locked.
         foreach (var tab in new[] { "button_adventurer", "button_studio", "button_room" })
@@ -352,6 +360,20 @@ public static class Scene
         {
             int song = i;
             buttons[i].GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => manager.setting_music_change_advanced(song));
+        }
+    }
+
+    /// <summary>The tavern: each adventurer in the shop selects itself, and each map point its area.</summary>
+    static void WireTavernButtons()
+    {
+        var tavern = ((GameObject)named["adventurer"]).GetComponent<AdventurerScript>();
+        foreach (Transform member in ((GameObject)named["AdventurerMember"]).transform.children.ToList())
+            member.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => tavern.SelectAdventurer(member.gameObject));
+        for (int i = 0; i < AdventurerScript.maxarea; i++)
+        {
+            int area = i;
+            var point = tavern.map_point_layer.transform.Find("map_point_" + area).gameObject;
+            point.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(() => tavern.SelectMap(area));
         }
     }
 

@@ -218,6 +218,28 @@ public class ScreenTests : Play
         else Assert.Equal(screen, Shown());
     }
 
+    const string Tavern = "click button_adventurer";
+
+    [Theory]
+    [InlineData(0, "home/message_mimi_induce", "home/message_mimi_induce")]
+    [InlineData(0, "setting", "setting/button_back", "click button_setting")]
+    [InlineData(80, "adventurer/master_message_window", "adventurer/master_message_window/button_close", Tavern, "click adventurer/master")]
+    [InlineData(80, "adventurer/soothsayer_message", "adventurer/soothsayer_message/button_close", Tavern, "click adventurer/soothsayer")]
+    [InlineData(80, "adventurer/adger", "adventurer/adger/button_close", Tavern)]
+    [InlineData(80, "adventurer/select_adventurer_window", "adventurer/select_adventurer_window/button_close",
+        Tavern, "click adventurer/AdventurerMember/Adventurerobj0")]
+    [InlineData(80, "adventurer/select_area_adventurer", "adventurer/select_area_adventurer/button_close",
+        Tavern, "click adventurer/AdventurerMember/Adventurerobj0", "click map_point_0", "click adventurer/select_adventurer_window/button_adventurer",
+        "click adventurer/AreaAdventurerMember/Adventurerobj0")]
+    public void EachWindowClosesByItsButton(int fame, string window, string close, params string[] opening)
+    {
+        var output = Run(() => ManagerScript.fame = fame, opening.Concat(new[] { "show " + window, "click " + close }).ToArray());
+
+        Assert.Contains(close + " [button]", output);
+        Assert.False(Obj(window).activeInHierarchy);
+        Assert.True(Obj("main_button").activeInHierarchy);
+    }
+
     [Theory]
     [InlineData(0.3, "yellow", "pink")]
     [InlineData(0.6, "brown", "brown")]

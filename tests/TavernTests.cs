@@ -6,7 +6,9 @@ public class TavernTests : Play
     const string Open = "call ManagerScript.ButtonAdventurerPush";
     const string Dispatch = "click adventurer/select_adventurer_window/button_adventurer";
 
-    static string Select(int id) => "call AdventurerScript.SelectAdventurer adventurer/AdventurerMember/Adventurerobj" + id;
+    static string Select(int id) => "click adventurer/AdventurerMember/Adventurerobj" + id;
+
+    static string Map(int area) => "click adventurer/select_adventurer_window/map_point_layer/map_point_" + area;
 
     static AdventurerScript.AdventurerData Adventurer(int id) => AdventurerScript.adventurer_data[id];
 
@@ -37,7 +39,7 @@ public class TavernTests : Play
     public void DispatchTakesThePriceAndShowsTheTimeToComeHome()
     {
         var output = Run(() => { ManagerScript.fame = 10; ManagerScript.coin = 80; },
-            Open, Select(1), "call AdventurerScript.SelectMap 1", Dispatch,
+            Open, Select(1), Map(1), Dispatch,
             "show adventurer/AreaAdventurerParameter", "click adventurer/AreaAdventurerMember/Adventurerobj1",
             "show adventurer/select_area_adventurer");
 
@@ -50,20 +52,22 @@ public class TavernTests : Play
     }
 
     [Fact]
-    public void WithoutCoinEnoughTheDispatchButtonIsNotInteractable()
+    public void WithoutCoinEnoughTheDispatchButtonChangesNothing()
     {
         var output = Run(() => { ManagerScript.fame = 10; ManagerScript.coin = 49; },
-            Open, Select(1), "call AdventurerScript.SelectMap 1", Dispatch);
+            Open, Select(1), Map(1), "show adventurer/select_adventurer_window", Dispatch);
 
-        Assert.Contains("not interactable: adventurer/select_adventurer_window/button_adventurer", output);
+        Assert.Contains("adventurer/select_adventurer_window/button_adventurer [button]", output);
+        Assert.DoesNotContain("not interactable", output);
         Assert.Equal(49, ManagerScript.coin);
         Assert.Equal(1, Adventurer(1).state);
+        Assert.True(Program.Find("adventurer/select_adventurer_window").activeSelf);
     }
 
     [Fact]
     public void AnOverdueAdventurerHandsOverTheFindsAfterARestart()
     {
-        Run(Open, Select(0), "call AdventurerScript.SelectMap 0", Dispatch, "quit");
+        Run(Open, Select(0), Map(0), Dispatch, "quit");
         SetPref(Prefs, "adventurer_data_gohometime_0", "string", DateTime.Now.AddMinutes(-1).ToString());
 
         var output = Run(Open, "click adventurer/AreaAdventurerMember/Adventurerobj0", "show adventurer/item_list_window",
@@ -79,10 +83,9 @@ public class TavernTests : Play
     }
 
     [Fact]
-    public void TheMasterTellsATipUntilClosed()
+    public void TheMasterTellsATip()
     {
-        var output = Run(Open, "click adventurer/master", "show adventurer/master_message_window",
-            "call AdventurerScript.ButtonMasterClosePush", "show adventurer/master_message_window");
+        var output = Run(Open, "click adventurer/master", "show adventurer/master_message_window");
 
         var tip = Assert.Single(Lines(output, "adventurer/master_message_window/message: "));
         Assert.Contains(AdventurerScript.master_message_data, m => m.view_flag && tip.EndsWith(m.message_en.Replace("\n", " ")));
@@ -95,7 +98,7 @@ public class TavernTests : Play
     public void TheSoothsayerBringsEveryoneOutBackWithFinds(string button, int coin, int left)
     {
         Run(() => { ManagerScript.fame = 80; ManagerScript.coin = coin; },
-            Open, Select(0), "call AdventurerScript.SelectMap 0", Dispatch,
+            Open, Select(0), Map(0), Dispatch,
             "click adventurer/soothsayer", "click adventurer/soothsayer_message/" + button, "wait 0.1");
 
         Assert.Equal(left, ManagerScript.coin);
@@ -125,7 +128,7 @@ public class TavernTests : Play
             Open, "click adventurer/soothsayer", "show adventurer/soothsayer_message");
 
         Assert.Contains("it looks like all the adventurers are already here.", output);
-        Assert.Empty(Lines(output, "adventurer/soothsayer_message/button_"));
+        Assert.Empty(Lines(output, "adventurer/soothsayer_message/button_soothsayer"));
     }
 
     /// <summary>What the peddler has given: recipes learned beyond those known at the start, and crystals by threes.</summary>
@@ -141,7 +144,7 @@ public class TavernTests : Play
 
         int known = 0;
         var output = Run(() => known = Known(), "show adventurer/adger", "click adventurer/adger/button_adger_itemget",
-            "show adventurer/adger", "call AdgerScript.AdgerItemGet", "call AdgerScript.ButtonAdgerClosePush", "show adventurer/adger");
+            "show adventurer/adger", "call AdgerScript.AdgerItemGet", "click adventurer/adger/button_close", "show adventurer/adger");
 
         Assert.Single(Lines(output, "adventurer/adger/button_adger_itemget"));
         Assert.Matches("adger_item_message: (You got 3 Crystal|You learned the recipe for .+)\\.", Assert.Single(Lines(output, "adventurer/adger/adger_item_message")));
