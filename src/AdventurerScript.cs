@@ -777,6 +777,7 @@ public class AdventurerScript : MonoBehaviour
             window_pos.transform.parent = obj.transform;
             window_pos.transform.localPosition = new Vector3(0, 4, 0);
             select_area_adventurer.transform.position = RectTransformUtility.WorldToScreenPoint(maincamera, window_pos.transform.position);
+            Destroy(window_pos);
         }
 
         au.PlayOneShot(button_push_sound);
@@ -1424,6 +1425,7 @@ public class AdventurerScript : MonoBehaviour
         window_pos.transform.parent = ad.transform;
         window_pos.transform.localPosition = new Vector3(0, 5, 0);
         select_adventurer_window.transform.position = RectTransformUtility.WorldToScreenPoint(maincamera, window_pos.transform.position);
+        Destroy(window_pos);
 
 
         //選択している冒険者の名前を反映する

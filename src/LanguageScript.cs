@@ -312,7 +312,7 @@ public class LanguageScript : MonoBehaviour {
 
         adventure_collectingability.GetComponent<Text>().text = "Collecting ability";
 
-        adventurer_ledger_title.GetComponent<Text>().text = "Purchase";
+        adventurer_ledger_title.GetComponent<Text>().text = "Gather";
         // Same bound as the Japanese loop: adventurer_ledger_sample and AdventurerScript.area_data
         // both need at least maxarea entries, and extra sample slots past maxarea keep whatever
         // text they had.

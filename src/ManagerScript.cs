@@ -2071,9 +2071,13 @@ public class ManagerScript : MonoBehaviour
 			setting_music_button_basic.GetComponent<Image>().sprite = setting_music_button_on;
 			au_bgm.volume = 1;
 			// This keeps the song number one above the bgm index. Example: extension_lv 1 gives
-			// song 2, the same clip bgm[1] that Start picks in its basic branch. Only the volume
-			// changes here; the clip is not restarted.
+			// song 2, the same clip bgm[1] that Start picks in its basic branch. A clip that is
+			// already playing goes on; one that Start left stopped, as music was off, starts here.
 			setting_music_song = HomeScript.extension_lv +1;
+			if (!au_bgm.isPlaying)
+			{
+				au_bgm.Play();
+			}
 		}
 		au.PlayOneShot(button_push_sound);
 		DataSaveManagerScript();

@@ -10,7 +10,7 @@ public class OrderDisableScript : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        // The OrderScript is looked up once here, and OnDisable relies on this having run.
+        // The OrderScript is looked up once here, or by OnDisable when it runs before Start.
         orderscript = managerobject.GetComponent<OrderScript>();
     }
 	
@@ -24,6 +24,10 @@ public class OrderDisableScript : MonoBehaviour {
     /// </summary>
     private void OnDisable()
     {
+        if (orderscript == null)
+        {
+            orderscript = managerobject.GetComponent<OrderScript>();
+        }
         orderscript.order_inactive();
 
     }

@@ -1312,7 +1312,7 @@ public class OrderScript : MonoBehaviour
 				temp_anchor.Set( 0, -32-(show_num*68) );
 				o2.GetComponent<RectTransform>().anchoredPosition = temp_anchor;
 				temp_size.Set( 0, (show_num*68)+64 );
-				o2.GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = temp_size;
+				special_order_list_content.GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = temp_size;
 				
 				o2.name = "Customer"+(customer.id);
 				

@@ -62,6 +62,7 @@ public class RoomScript : MonoBehaviour {
     public void RoomlistUpdate() {
         GameObject t;
         int cnt = 0;
+        int buy_cnt = 0;
 
         // Delete all items from room item list
         if (room_item_list_content.transform.childCount > 0) {
@@ -106,6 +107,7 @@ public class RoomScript : MonoBehaviour {
                 t.transform.Find("icon").GetComponent<Image>().sprite = Array.Find<Sprite>(item_sprites,  sprite => sprite.name.Equals("room_item_" + ManagerScript.room_item_data[i].id));
                 tmp_roomitem_id = ManagerScript.room_item_data[i].id;
                 cnt++;
+                buy_cnt++;
                 t.transform.Find("buy_button").transform.GetComponent<Button>().onClick.AddListener(() => RoomItemBuy(tmp_roomitem_id));
                 if (ManagerScript.setting_lang == 0) {
                     t.transform.Find("buy_button").transform.GetComponent<Button>().image.sprite = room_item_buy_button_ja;
@@ -125,8 +127,8 @@ public class RoomScript : MonoBehaviour {
                 t.transform.Find("price").gameObject.SetActive(false);
                 t.transform.Find("icon_coin").gameObject.SetActive(false);
                 t.transform.Find("icon").GetComponent<Image>().sprite = Array.Find<Sprite>(item_sprites,  sprite => sprite.name.Equals("room_item_" + ManagerScript.room_item_data[i].id));
-                // Bought items are counted too, so cnt is zero only when no row was created at
-                // all.
+                // Bought rows take their place in the list too, but only rows still for sale
+                // count in buy_cnt.
                 cnt++;
                 t.transform.Find("buy_button").gameObject.SetActive(false);
             }
@@ -147,7 +149,7 @@ public class RoomScript : MonoBehaviour {
         }
 
         // Fully purchased
-        if (cnt == 0) {
+        if (buy_cnt == 0) {
             room_item_list_window.SetActive(false);
         }
     }

@@ -657,13 +657,13 @@ public class StudioScript : MonoBehaviour
 	// 組み合わせからアイテム選択
 	private void ItemSelectCombi(int num, string name, Vector3 pos)
 	{
-		error_message.SetActive(false);
-		button_create.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
-
 		if (item_dialog.activeSelf == true)
 		{
 			return;
 		}
+
+		error_message.SetActive(false);
+		button_create.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
 
 		// The first tap picks material 0, tapping the same item again unpicks it, and a different
 		// item as the second pick opens the dialog. Picking the same item twice is never accepted
@@ -1072,6 +1072,14 @@ public class StudioScript : MonoBehaviour
 			{
 				item_before_num.GetComponent<Text>().text = ManagerScript.item_data[select_item_num].num.ToString();
 				item_after_num.GetComponent<Text>().text = (ManagerScript.item_data[select_item_num].num + make_num).ToString();
+				if (ManagerScript.item_data[select_item_num].num + make_num >= 99)
+				{
+					item_after_num.GetComponent<Text>().color = new Color32(238, 57, 45, 255);
+				}
+				else
+				{
+					item_after_num.GetComponent<Text>().color = new Color32(85, 57, 45, 255);
+				}
 			}
 
 			//作成数の＋－ボタン調整
@@ -1410,6 +1418,7 @@ public class StudioScript : MonoBehaviour
 		if (item_create_dialog.activeSelf == true)
 		{// 作った演出
 			ButtonCompletePush();
+			create_time = 0;
 		}
 		item_dialog.SetActive(false);
 		select_item_num = -1;

@@ -7,6 +7,7 @@ public class OrderTests : Play
     const string Special = "order/special_order/specialorder_list/special_order_list_content/";
 
     static bool Shown(string path) => Program.Find(path).activeInHierarchy;
+    static Vector2 Size(string row) => Program.Find(Special + row).GetComponent<RectTransform>().sizeDelta;
 
     /// <summary>Only this item is in stock, so OrderAdd can ask for nothing else.</summary>
     static void Only(int item, int num)
@@ -108,6 +109,7 @@ public class OrderTests : Play
         Assert.Contains(Special + "Customer0/CustomerName: Adventurer Derrick", output);
         Assert.Contains(Special + "Order0_0/Text: Deliver 3 Ointment", output);
         Assert.Contains(Special + "Customer1/CustomerName: ????", output);
+        Assert.Equal(Size("Customer0"), Size("Customer1"));
         Assert.Contains("specialorder_message/specialorder_message_text: Thanks!", output);
         Assert.Equal(540, ManagerScript.coin);
         Assert.Equal(610, ManagerScript.fame);

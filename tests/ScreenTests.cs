@@ -67,6 +67,9 @@ public class ScreenTests : Play
         Assert.False(ManagerScript.setting_music);
         var sources = Obj("ManagerObject").components.OfType<AudioSource>().ToList();
         Assert.Equal(new[] { 0f, 0f }, sources.Select(s => s.volume));
+
+        Run("click button_setting", "click setting_music_button_basic");
+        Assert.True(Manager<ManagerScript>().au_bgm.isPlaying);
     }
 
     [Fact]
@@ -85,7 +88,7 @@ public class ScreenTests : Play
 
     [Theory]
     [InlineData(1, "サウンド", "販売したアイテム", "制作したアイテム", "採取したアイテム", "手に入れた称号", "受け取れる報酬", "open http://apps.example/app.php?g=40\n")]
-    [InlineData(0, "Sound", "Sales", "Works", "Purchase", "Awards obtained", "Reward", "open http://apps.example/app.php?g=40&lang=en\n")]
+    [InlineData(0, "Sound", "Sales", "Works", "Gather", "Awards obtained", "Reward", "open http://apps.example/app.php?g=40&lang=en\n")]
     public void LanguageSwitchesEveryScreen(int from, string se, string sales, string works, string gather, string awards, string reward, string url)
     {
         SetPref(Prefs, "save", "int", "1");

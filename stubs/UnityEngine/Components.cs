@@ -51,7 +51,9 @@ namespace UnityEngine
         public float volume { get; set; } = 1;
         public AudioClip clip { get; set; }
 
-        public void Play() { }
+        public bool isPlaying { get; private set; }
+
+        public void Play() => isPlaying = true;
 
         public void PlayOneShot(AudioClip clip) { }
     }
