@@ -476,7 +476,6 @@ public class AdventurerScript : MonoBehaviour
         //冒険中の冒険者がいるなら
         if (area_adventurer_sort.Count > 0)
         {
-            List<int> eid = new List<int>();
             //冒険中の冒険者表示
             for (int i = 0; i < area_adventurer_sort.Count; i++)
             {
@@ -488,14 +487,14 @@ public class AdventurerScript : MonoBehaviour
                 // The parameter panel is moved to the model's screen position every frame so it
                 // follows the model.
                 adp.transform.position = RectTransformUtility.WorldToScreenPoint(maincamera, ad.transform.position);
-                GameObject adp2 = adp.transform.Find("Slider").gameObject;
+                GameObject slider = adp.transform.Find("Slider").gameObject;
                 // The slider runs from 1 at departure down to 0 at return. On a 600 s trip, 150 s
                 // in, it shows 1 - 150/600 = 0.75. Past the return time the value goes below 0.
                 TimeSpan timeMax = adventurer_data[area_adventurer_sort[i]].gohometime - adventurer_data[area_adventurer_sort[i]].starttime;
                 TimeSpan timeSpan = DateTime.Now - adventurer_data[area_adventurer_sort[i]].starttime;
                 float dtmax = (float)timeMax.TotalSeconds;
-                float dt1 = (float)timeSpan.TotalSeconds;
-                adp2.GetComponent<Slider>().value = 1 - ((dt1) / (dtmax));
+                float dtelapsed = (float)timeSpan.TotalSeconds;
+                slider.GetComponent<Slider>().value = 1 - ((dtelapsed) / (dtmax));
 
                 // The state check makes the return run once per trip, because AdventurerGohome
                 // switches the adventurer to state 3.
@@ -668,8 +667,8 @@ public class AdventurerScript : MonoBehaviour
                 continue;
             }
             //抽選
-            int item = UnityEngine.Random.Range(0, itemmax);
-            adventurer_data[adventurerid].getitem.Add(kuji[item]);
+            int ticket = UnityEngine.Random.Range(0, itemmax);
+            adventurer_data[adventurerid].getitem.Add(kuji[ticket]);
         }
         adventurer_data[adventurerid].state = 3;
         // The returned pose turns the model -45° and plays idle. The timer and slider are hidden
@@ -678,12 +677,12 @@ public class AdventurerScript : MonoBehaviour
         aad.gameObject.transform.localRotation = Quaternion.Euler(0f, -45f, 0f);
         aad.GetComponent<Animator>().SetBool("idle", true);
         GameObject aap = AreaAdventurerParameter.transform.Find("AdventurerParameter" + adventurerid).gameObject;
-        GameObject aap2 = aap.transform.Find("GohomeTime").gameObject;
-        aap2.SetActive(false);
-        GameObject aap3 = aap.transform.Find("Slider").gameObject;
-        aap3.SetActive(false);
-        GameObject aap4 = aap.transform.Find("GohomeBadge").gameObject;
-        aap4.SetActive(true);
+        GameObject gohome_time = aap.transform.Find("GohomeTime").gameObject;
+        gohome_time.SetActive(false);
+        GameObject slider = aap.transform.Find("Slider").gameObject;
+        slider.SetActive(false);
+        GameObject gohome_badge = aap.transform.Find("GohomeBadge").gameObject;
+        gohome_badge.SetActive(true);
     }
 
     //冒険中の冒険者をクリックした
@@ -701,12 +700,10 @@ public class AdventurerScript : MonoBehaviour
         maincamera.transform.position = ManagerScript.camera_pos;
 
         //選択冒険者をいじる
-        string tempstr = String.Empty;
         // Area adventurer objects are named "Adventurerobj" plus the id, and that prefix is
         // exactly 13 characters, so "Adventurerobj5" yields "5". Renaming the objects breaks this
         // parse.
-        tempstr = obj.name.Substring(13);
-        select_adventurer = int.Parse(tempstr);
+        select_adventurer = int.Parse(obj.name.Substring(13));
         //オブジェクト名から選択する
         //自身以外のオブジェクトの選択画像を見えなくする
         foreach (Transform child in AreaAdventurerMember.transform)
@@ -1676,13 +1673,13 @@ public class AdventurerScript : MonoBehaviour
         // The timer panel is prepared for the trip. The badge stays hidden until AdventurerGohome
         // shows it.
         aap.SetActive(true);
-        GameObject aap2 = aap.transform.Find("GohomeTime").gameObject;
-        aap2.GetComponent<Text>().text = adventurer_data[select_adventurer].gohometime.ToString("HH:mm:ss");
-        aap2.SetActive(true);
-        GameObject aap3 = aap.transform.Find("Slider").gameObject;
-        aap3.SetActive(true);
-        GameObject aap4 = aap.transform.Find("GohomeBadge").gameObject;
-        aap4.SetActive(false);
+        GameObject gohome_time = aap.transform.Find("GohomeTime").gameObject;
+        gohome_time.GetComponent<Text>().text = adventurer_data[select_adventurer].gohometime.ToString("HH:mm:ss");
+        gohome_time.SetActive(true);
+        GameObject slider = aap.transform.Find("Slider").gameObject;
+        slider.SetActive(true);
+        GameObject gohome_badge = aap.transform.Find("GohomeBadge").gameObject;
+        gohome_badge.SetActive(false);
 
 
         //金を減らす
@@ -1802,10 +1799,9 @@ public class AdventurerScript : MonoBehaviour
     {
         // This restores the models and parameter panels from the saved states. An adventurer past
         // the return time gets the badge instead of the timer and slider.
-        AdventurerScript.AdventurerData[] datas = AdventurerScript.adventurer_data;
-        for (int n = 0; n < datas.Length; n++)
+        for (int n = 0; n < AdventurerScript.adventurer_data.Length; n++)
         {
-            AdventurerScript.AdventurerData ad = datas[n];
+            AdventurerScript.AdventurerData ad = AdventurerScript.adventurer_data[n];
             if (ad.state == 1)
             {
                 AdventurerMember.transform.Find("Adventurerobj" + ad.id.ToString()).gameObject.SetActive(true);
@@ -1814,10 +1810,10 @@ public class AdventurerScript : MonoBehaviour
             {
                 AreaAdventurerMember.transform.Find("Adventurerobj" + ad.id.ToString()).gameObject.SetActive(true);
                 GameObject adp = AreaAdventurerParameter.transform.Find("AdventurerParameter" + ad.id).gameObject;
-                GameObject adp2 = adp.transform.Find("GohomeTime").gameObject;
-                adp2.GetComponent<Text>().text = AdventurerScript.adventurer_data[ad.id].gohometime.ToString("HH:mm:ss");
-                GameObject adp3 = adp.transform.Find("Slider").gameObject;
-                GameObject adp4 = adp.transform.Find("GohomeBadge").gameObject;
+                GameObject gohome_time = adp.transform.Find("GohomeTime").gameObject;
+                gohome_time.GetComponent<Text>().text = AdventurerScript.adventurer_data[ad.id].gohometime.ToString("HH:mm:ss");
+                GameObject slider = adp.transform.Find("Slider").gameObject;
+                GameObject gohome_badge = adp.transform.Find("GohomeBadge").gameObject;
                 // The panel choice below compares the saved return time with the current local
                 // clock.
                 if (DateTime.Now > ad.gohometime)
@@ -1829,16 +1825,16 @@ public class AdventurerScript : MonoBehaviour
                     GameObject aad = AreaAdventurerMember.transform.Find("Adventurerobj" + ad.id).gameObject;
                     aad.GetComponent<Animator>().SetBool("idle", false);
                     adp.SetActive(true);
-                    adp2.SetActive(true);
-                    adp3.SetActive(true);
-                    adp4.SetActive(false);
+                    gohome_time.SetActive(true);
+                    slider.SetActive(true);
+                    gohome_badge.SetActive(false);
                 }
                 else
                 {
                     adp.SetActive(true);
-                    adp2.SetActive(false);
-                    adp3.SetActive(false);
-                    adp4.SetActive(true);
+                    gohome_time.SetActive(false);
+                    slider.SetActive(false);
+                    gohome_badge.SetActive(true);
                 }
             }
         }
