@@ -508,7 +508,7 @@ public class HomeScript : MonoBehaviour
             GameObject item_prefab = Instantiate(Resources.Load("Other/item", typeof(GameObject))) as GameObject;
             item_prefab.transform.SetParent(item_list_content.transform);
             item_prefab.name = "item_remove";
-            if (ManagerScript.setting_lang == 0)
+            if (ManagerScript.setting_lang == (int)ManagerScript.Lang.Ja)
             {
                 item_prefab.GetComponent<Image>().sprite = ui_item_remove_ja;
             }
@@ -643,7 +643,7 @@ public class HomeScript : MonoBehaviour
             }
         }
 
-        bool flag = false;
+        bool unlocked_item_flag = false;
 
         // アイテムリストアップデート
 
@@ -717,7 +717,7 @@ public class HomeScript : MonoBehaviour
                 }
                 else
                 {
-                    flag = true;
+                    unlocked_item_flag = true;
                     put_all_ban_icon_prefab.SetActive(false);
                     item_prefab.GetComponent<Image>().color = new Color32(0xFF, 0xFF, 0xFF, 0xFF);
                     item_name_prefab.GetComponent<Text>().color = new Color32(0x55, 0x39, 0x2D, 0xFF);
@@ -736,7 +736,7 @@ public class HomeScript : MonoBehaviour
 
         // The OK button works only while some held item is unlocked, since otherwise auto-stock
         // would place nothing.
-        if (flag)
+        if (unlocked_item_flag)
         {
             item_put_all_list_button.GetComponent<Button>().interactable = true;
         }
@@ -782,16 +782,16 @@ public class HomeScript : MonoBehaviour
 
 
         // Rescans all of item_data, using the same rule as ButtonPutAllPush.
-        bool flag = false;
+        bool unlocked_item_flag = false;
         foreach (ManagerScript.ItemData item in ManagerScript.item_data)
         {
             if ((item.num > 0) && (item.sale_lock_flag == false))
             {
-                flag = true;
+                unlocked_item_flag = true;
             }
         }
 
-        if (flag)
+        if (unlocked_item_flag)
         {
             item_put_all_list_button.GetComponent<Button>().interactable = true;
         }
@@ -870,71 +870,71 @@ public class HomeScript : MonoBehaviour
         // then material0 -1 with two or more, then the same two kinds with one held. Within a pass
         // the largest stack wins. For example, 5 of A and 3 of B, both with material0 not -1,
         // choose A.
-        List<ItemSetAutoData> list__material = new List<ItemSetAutoData>(ManagerScript.maxitem);
+        List<ItemSetAutoData> list_material = new List<ItemSetAutoData>(ManagerScript.maxitem);
 
         // 素材アイテムあれば
-        list__material.Clear();
+        list_material.Clear();
         for (int i = 0; i < ManagerScript.maxitem; i++)
         {
             if ((ManagerScript.item_data[i].num >= 2) && (ManagerScript.item_data[i].material0 != -1) && (ManagerScript.item_data[i].sale_lock_flag == false)) // 2個以上あって
             {
-                list__material.Add(new ItemSetAutoData(i, ManagerScript.item_data[i].num));
+                list_material.Add(new ItemSetAutoData(i, ManagerScript.item_data[i].num));
 
             }
         }
-        if (list__material.Count > 0)
+        if (list_material.Count > 0)
         {
             // b.num - a.num sorts in descending order. List.Sort is not stable, so equal stacks
             // have no fixed order.
-            list__material.Sort((a, b) => b.num - a.num); //ソート(個数で降順)
-            return list__material[0].item_id;
+            list_material.Sort((a, b) => b.num - a.num); //ソート(個数で降順)
+            return list_material[0].item_id;
         }
 
         // 加工材料アイテムあれば
-        list__material.Clear();
+        list_material.Clear();
         for (int i = 0; i < ManagerScript.maxitem; i++)
         {
             if ((ManagerScript.item_data[i].num >= 2) && (ManagerScript.item_data[i].material0 == -1) && (ManagerScript.item_data[i].sale_lock_flag == false)) // 2個以上あって
             {
-                list__material.Add(new ItemSetAutoData(i, ManagerScript.item_data[i].num));
+                list_material.Add(new ItemSetAutoData(i, ManagerScript.item_data[i].num));
             }
         }
-        if (list__material.Count > 0)
+        if (list_material.Count > 0)
         {
-            list__material.Sort((a, b) => b.num - a.num); //ソート(個数で降順)
-            return list__material[0].item_id;
+            list_material.Sort((a, b) => b.num - a.num); //ソート(個数で降順)
+            return list_material[0].item_id;
         }
 
 
 
         // 素材アイテムあれば
-        list__material.Clear();
+        list_material.Clear();
         for (int i = 0; i < ManagerScript.maxitem; i++)
         {
             if ((ManagerScript.item_data[i].num >= 1) && (ManagerScript.item_data[i].material0 != -1) && (ManagerScript.item_data[i].sale_lock_flag == false))
             {
-                list__material.Add(new ItemSetAutoData(i, ManagerScript.item_data[i].num));
+                list_material.Add(new ItemSetAutoData(i, ManagerScript.item_data[i].num));
             }
         }
-        if (list__material.Count > 0)
+        if (list_material.Count > 0)
         {
-            list__material.Sort((a, b) => b.num - a.num); //ソート(個数で降順)
-            return list__material[0].item_id;
+            list_material.Sort((a, b) => b.num - a.num); //ソート(個数で降順)
+            return list_material[0].item_id;
         }
 
         // 加工材料アイテムあれば
-        list__material.Clear();
+        list_material.Clear();
         for (int i = 0; i < ManagerScript.maxitem; i++)
         {
             if ((ManagerScript.item_data[i].num >= 1) && (ManagerScript.item_data[i].material0 == -1) && (ManagerScript.item_data[i].sale_lock_flag == false))
             {
-                list__material.Add(new ItemSetAutoData(i, ManagerScript.item_data[i].num));
+                list_material.Add(new ItemSetAutoData(i, ManagerScript.item_data[i].num));
             }
         }
-        if (list__material.Count > 0)
+        if (list_material.Count > 0)
         {
-            list__material.Sort((a, b) => b.num - a.num); //ソート(個数で降順)
-            return list__material[0].item_id;
+            list_material.Sort((a, b) => b.num - a.num); //ソート(個数で降順)
+            return list_material[0].item_id;
         }
 
         return -1;
@@ -1397,19 +1397,19 @@ public class HomeScript : MonoBehaviour
     {
         // Runs when either dialog opens. OK is enabled only if coins cover the price, read the
         // same way ButtonExtensionOKPush charges it.
-        int coin;
+        int price;
         if (extension_type == 0)
         {
-            coin = extension_data[extension_lv].counter_price;
+            price = extension_data[extension_lv].counter_price;
         }
         else
         {
             // Enlarging is priced at the next level. This is reached only below level 2, since
             // Update hides the button at level 2.
-            coin = extension_data[extension_lv+1].floor_price;
+            price = extension_data[extension_lv+1].floor_price;
         }
 
-        if (ManagerScript.coin >= coin)
+        if (ManagerScript.coin >= price)
         {
             extension_dialog.transform.Find("button_extension_ok").GetComponent<Button>().interactable = true;
         }
@@ -1608,7 +1608,7 @@ public class HomeScript : MonoBehaviour
 
         if (sp_list.Count > 0)
         {
-            int i2 = 0;
+            int index = 0;
             foreach (Transform n in item_returnsleep_list_window.transform.Find("item").transform)
             {
                 Destroy(n.gameObject);
@@ -1618,16 +1618,16 @@ public class HomeScript : MonoBehaviour
             {
                 item_sprites = Resources.LoadAll<Sprite>("Texture/item");
                 GameObject item_prefab = Instantiate(Resources.Load("Other/item", typeof(GameObject))) as GameObject;
-                string item_id = ManagerScript.item_data[item].name;
+                string item_name = ManagerScript.item_data[item].name;
                 string item_spname = ManagerScript.item_data[item].spname;
                 item_prefab.transform.SetParent(item_returnsleep_list_window.transform.Find("item").transform);
-                item_prefab.name = item_id;
+                item_prefab.name = item_name;
                 item_prefab.GetComponent<Image>().sprite = Array.Find(item_sprites, sprite => sprite.name.Equals(item_spname));
                 item_prefab.GetComponent<RectTransform>().localScale = new Vector3(1F, 1F, 1F);
-                // Five icons per row, 100 apart. For example, i2 7 lands at x -206 + 2×100 = -6
+                // Five icons per row, 100 apart. For example, index 7 lands at x -206 + 2×100 = -6
                 // and y 160 - 1×100 = 60.
-                item_prefab.GetComponent<RectTransform>().localPosition = new Vector3(-206 + (i2 % 5) * 100, 160 - (i2 / 5) * 100, 0f);
-                i2++;
+                item_prefab.GetComponent<RectTransform>().localPosition = new Vector3(-206 + (index % 5) * 100, 160 - (index / 5) * 100, 0f);
+                index++;
             }
             // LastTime is rewritten once the sold list is built, so the same absence is not
             // replayed on the next resume.
