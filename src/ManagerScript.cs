@@ -892,10 +892,10 @@ public class ManagerScript : MonoBehaviour
 				{
 					if (PlayerPrefs.HasKey("adventurer_data_getitem_" + (i).ToString()+ "_" + (j).ToString()))
 					{
-						int k = PlayerPrefs.GetInt("adventurer_data_getitem_" + (i).ToString()+ "_" + (j).ToString());
-						if(k != -1)
+						int item_id = PlayerPrefs.GetInt("adventurer_data_getitem_" + (i).ToString()+ "_" + (j).ToString());
+						if(item_id != -1)
 						{
-							AdventurerScript.adventurer_data[i].getitem.Add(k);
+							AdventurerScript.adventurer_data[i].getitem.Add(item_id);
 						}
 					}
 				}
@@ -1259,8 +1259,7 @@ public class ManagerScript : MonoBehaviour
 		{
 			// Height in dp is pixels × 160 / dpi. Example: 1920 px at 480 dpi gives 640 dp, so
 			// basescale is 50; dpiscale is 3, so button_height is 150 px.
-			float p = (160 / Screen.dpi) * Screen.height;
-			int height_dp = (int)p;
+			int height_dp = (int)((160 / Screen.dpi) * Screen.height);
 			// Screens above 720 dp get 90, above 400 dp get 50, and the rest get 32. The bounds
 			// are exclusive, so exactly 720 dp gets 50.
 			float basescale = (height_dp > 720) ? 90.0f : (height_dp > 400) ? 50.0f : 32.0f;
@@ -1570,21 +1569,21 @@ public class ManagerScript : MonoBehaviour
 	//再開確認画面
 	public void resume_active()
 	{
-		// status true shows the resume screen. It is cleared only when ResumeTime lies strictly
+		// show_resume true shows the resume screen. It is cleared only when ResumeTime lies strictly
 		// between 0 and 3 minutes ago. Example: 2 minutes ago goes straight home; 5 minutes ago,
 		// or a time in the future, shows resume.
-		bool status = true;
+		bool show_resume = true;
 
 		if (PlayerPrefs.HasKey("ResumeTime"))
 		{
 			//resumeしたのが３分前以内
 			TimeSpan diff;
 			diff = DateTime.Now - DateTime.Parse(PlayerPrefs.GetString("ResumeTime"));
-			TimeSpan threshold = new TimeSpan(0, 3, 0);
-			TimeSpan threshold2 = new TimeSpan(0, 0, 0);
-			if (((diff) < threshold) && (threshold2 < diff))
+			TimeSpan upper_limit = new TimeSpan(0, 3, 0);
+			TimeSpan lower_limit = new TimeSpan(0, 0, 0);
+			if (((diff) < upper_limit) && (lower_limit < diff))
 			{
-				status = false;
+				show_resume = false;
 			}
 		}
 
@@ -1596,7 +1595,7 @@ public class ManagerScript : MonoBehaviour
 			adventurer_active();
 			GetComponent<AdControl>().RectangleHide();
 		}
-		else if (status)//else if を使った　第一条件をチェック、さらにチェック
+		else if (show_resume)//else if を使った　第一条件をチェック、さらにチェック
 		{
 			home.SetActive(false);
 			adventurer.SetActive(false);
