@@ -642,9 +642,9 @@ public class OrderScript : MonoBehaviour
 			
 			// Converts the dp band back to pixels. In the example above, 50 dp * (480 / 160) = 150
 			// px.
-			float append = Screen.dpi / 160.0f;
+			float dpiscale = Screen.dpi / 160.0f;
 			
-			en_height = now_height * append;
+			en_height = now_height * dpiscale;
 		}
 		
 		float en_lossy_scale_height = lossyScale_canvas.GetComponent<RectTransform>().lossyScale.y;
@@ -676,7 +676,7 @@ public class OrderScript : MonoBehaviour
 		
 		// The height left between the two frame rows. In the example, 660 - 96 = 564. The side
 		// frames and both lists are sized from it.
-		float temp_between_width = temp_height - (frame_height * 2);
+		float temp_between_height = temp_height - (frame_height * 2);
 
 		// 上１列目
 		frame[0].GetComponent<RectTransform>().anchoredPosition = new Vector2(-344, frame_position_y_top);
@@ -687,9 +687,9 @@ public class OrderScript : MonoBehaviour
 		frame[4].GetComponent<RectTransform>().anchoredPosition = new Vector2(0, button_position_y);
 		frame[5].GetComponent<RectTransform>().anchoredPosition = new Vector2(344, button_position_y);
 		
-		frame[3].GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(frame_height, temp_between_width);
-		frame[4].GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(frame_width, temp_between_width);
-		frame[5].GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(frame_height, temp_between_width);
+		frame[3].GetComponent<RectTransform>().sizeDelta = new Vector2(frame_height, temp_between_height);
+		frame[4].GetComponent<RectTransform>().sizeDelta = new Vector2(frame_width, temp_between_height);
+		frame[5].GetComponent<RectTransform>().sizeDelta = new Vector2(frame_height, temp_between_height);
 		// 下３列目
 		frame[6].GetComponent<RectTransform>().anchoredPosition = new Vector2(-344, frame_position_y_bottom);
 		frame[7].GetComponent<RectTransform>().anchoredPosition = new Vector2(0, frame_position_y_bottom);
@@ -702,12 +702,12 @@ public class OrderScript : MonoBehaviour
 		order_list.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, button_position_y - 20);
 		// The list is 40 units shorter than the frame gap and lowered by 20, so it is inset 20
 		// units from both the top and bottom frames.
-		order_list.GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(672, temp_between_width - 40);
-		list_Content.GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(0, temp_between_width);
+		order_list.GetComponent<RectTransform>().sizeDelta = new Vector2(672, temp_between_height - 40);
+		list_Content.GetComponent<RectTransform>().sizeDelta = new Vector2(0, temp_between_height);
 		// スペシャル依頼一覧
 		specialorder_list.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, button_position_y - 20);
-		specialorder_list.GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(672, temp_between_width - 40);
-		speciallist_Content.GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(0, temp_between_width);
+		specialorder_list.GetComponent<RectTransform>().sizeDelta = new Vector2(672, temp_between_height - 40);
+		speciallist_Content.GetComponent<RectTransform>().sizeDelta = new Vector2(0, temp_between_height);
 		
 		order_message.SetActive(false);
 		// -1 means no normal-order message is open.
@@ -1006,7 +1006,7 @@ public class OrderScript : MonoBehaviour
 				
 				// add
 				o.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -32-(show_num*68));
-				normal_order_list_content.GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(0, (show_num*68)+64);
+				normal_order_list_content.GetComponent<RectTransform>().sizeDelta = new Vector2(0, (show_num*68)+64);
 				
 				o.name = "Order"+(i);
 				
@@ -1188,7 +1188,7 @@ public class OrderScript : MonoBehaviour
 				
 				// add
 				o.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, -32-(show_num*68));
-				normal_order_list_content.GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(0, (show_num*68)+64);
+				normal_order_list_content.GetComponent<RectTransform>().sizeDelta = new Vector2(0, (show_num*68)+64);
 				
 				o.name = "Order"+(i);
 				
@@ -1301,48 +1301,48 @@ public class OrderScript : MonoBehaviour
 		foreach( SpecialOrderCustomer customer in specialorder_customer ) {
 			
 			// オブジェクトを生成する。
-				GameObject o2 = Instantiate( Resources.Load( "Other/SpeciaOrderCustomerName", typeof( GameObject ) ) ) as GameObject;
+				GameObject customer_row = Instantiate( Resources.Load( "Other/SpeciaOrderCustomerName", typeof( GameObject ) ) ) as GameObject;
 				
-				o2.transform.SetParent(special_order_list_content.transform);
+				customer_row.transform.SetParent(special_order_list_content.transform);
 				
 				// サイズを固定する
-				o2.transform.GetComponent<RectTransform>().localScale = temp_scale;
+				customer_row.transform.GetComponent<RectTransform>().localScale = temp_scale;
 				
 				// add
 				temp_anchor.Set( 0, -32-(show_num*68) );
-				o2.GetComponent<RectTransform>().anchoredPosition = temp_anchor;
+				customer_row.GetComponent<RectTransform>().anchoredPosition = temp_anchor;
 				temp_size.Set( 0, (show_num*68)+64 );
-				special_order_list_content.GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = temp_size;
+				special_order_list_content.GetComponent<RectTransform>().sizeDelta = temp_size;
 				
-				o2.name = "Customer"+(customer.id);
+				customer_row.name = "Customer"+(customer.id);
 				
-				bool check0 = false;
+				bool customer_revealed = false;
 				foreach( SpecialOrderData data in specialorder_data ) {
 					// The customer's name and icon are revealed once any of their requests is
 					// visible. Until then the header shows "????".
 					if( data.view_flag == true && data.customer == customer.id )
 					{
-						check0 = true;
+						customer_revealed = true;
 					}
 				}
 				
-				if( check0 == true )
+				if( customer_revealed == true )
 				{
 					if( ManagerScript.setting_lang == 0 )
 					{
-						o2.transform.Find("CustomerName").transform.GetComponent<Text>().text = customer.name_ja;
+						customer_row.transform.Find("CustomerName").transform.GetComponent<Text>().text = customer.name_ja;
 					}
 					else
 					{
-						o2.transform.Find("CustomerName").transform.GetComponent<Text>().text = customer.name_en;
+						customer_row.transform.Find("CustomerName").transform.GetComponent<Text>().text = customer.name_en;
 					}
-					o2.transform.Find("Image").transform.GetComponent<Image>().sprite
+					customer_row.transform.Find("Image").transform.GetComponent<Image>().sprite
 						= System.Array.Find(face_sprites, (sprite) => sprite.name.Equals("character_face_" + customer.sp_name + "_s") );
 				}
 				else
 				{
-					o2.transform.Find("CustomerName").transform.GetComponent<Text>().text = "????";
-					o2.transform.Find("Image").transform.GetComponent<Image>().sprite = null;
+					customer_row.transform.Find("CustomerName").transform.GetComponent<Text>().text = "????";
+					customer_row.transform.Find("Image").transform.GetComponent<Image>().sprite = null;
 				}
 				
 				show_num++;
@@ -1364,7 +1364,7 @@ public class OrderScript : MonoBehaviour
 						temp_anchor.Set( 0, -32-(show_num*68) );
 						o.GetComponent<RectTransform>().anchoredPosition = temp_anchor;
 						temp_size.Set( 0, (show_num*68)+64 );
-						special_order_list_content.GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = temp_size;
+						special_order_list_content.GetComponent<RectTransform>().sizeDelta = temp_size;
 						
 						o.name = "Order"+customer.id+"_"+(data.id);
 						
@@ -1456,7 +1456,7 @@ public class OrderScript : MonoBehaviour
 		// Set again after the loop so the content height covers the last row even when the final
 		// customer has no requests.
 		temp_size.Set( 0, (show_num*68)+64 );
-		special_order_list_content.GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = temp_size;
+		special_order_list_content.GetComponent<RectTransform>().sizeDelta = temp_size;
 		
 	}
 	
@@ -1830,8 +1830,7 @@ public class OrderScript : MonoBehaviour
 			if( ManagerScript.fame > ManagerScript.maxfame )
 				ManagerScript.fame = ManagerScript.maxfame;
 			
-			ManagerScript script = GetComponent<ManagerScript>();
-			script.coin_add_performance();
+			GetComponent<ManagerScript>().coin_add_performance();
 
 			OrderlistUpdate();
 			
@@ -1858,8 +1857,7 @@ public class OrderScript : MonoBehaviour
 		if( ManagerScript.fame > ManagerScript.maxfame )
 			ManagerScript.fame = ManagerScript.maxfame;
 		
-		ManagerScript script = GetComponent<ManagerScript>();
-		script.coin_add_performance();
+		GetComponent<ManagerScript>().coin_add_performance();
 		
 		OrderlistUpdate();
 		
@@ -1903,8 +1901,7 @@ public class OrderScript : MonoBehaviour
 		if( ManagerScript.fame > ManagerScript.maxfame )
 			ManagerScript.fame = ManagerScript.maxfame;
 		
-		ManagerScript script = GetComponent<ManagerScript>();
-		script.coin_add_performance();
+		GetComponent<ManagerScript>().coin_add_performance();
 		
 		SpecialOrderlistUpdate();
 		
