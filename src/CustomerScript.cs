@@ -135,19 +135,19 @@ public class CustomerScript : MonoBehaviour
                 // A sale needs an item displayed (item_id not -1) and state 2.
                 if (HomeScript.counter_data[num].item_id != -1 && HomeScript.counter_data[num].state == 2)
                 {
-                    int lid = HomeScript.counter_data[num].item_id;
+                    int item_id = HomeScript.counter_data[num].item_id;
                     counter_time = 0.5f;
 
                     this.transform.LookAt(other.transform.parent);
 
                     //ルートで買うかどうか決める
-                    if (UnityEngine.Random.Range(0, 101) < want && UnityEngine.Random.Range(0, 101) < ManagerScript.item_data[lid].popularity)
+                    if (UnityEngine.Random.Range(0, 101) < want && UnityEngine.Random.Range(0, 101) < ManagerScript.item_data[item_id].popularity)
                     {
                         // Saved to tell whether fame actually rose once clamped to maxfame.
                         int oldfame = ManagerScript.fame;
 
-                        ManagerScript.coin += ManagerScript.item_data[lid].price;
-                        ManagerScript.fame += ManagerScript.item_data[lid].fame;
+                        ManagerScript.coin += ManagerScript.item_data[item_id].price;
+                        ManagerScript.fame += ManagerScript.item_data[item_id].fame;
                         if (ManagerScript.fame > ManagerScript.maxfame)
                         {
                             ManagerScript.fame = ManagerScript.maxfame;
@@ -155,8 +155,8 @@ public class CustomerScript : MonoBehaviour
                         }
                         ManagerScript.item_total_sold_count += 1;
                         ManagerScript.item_shop_sold_count += 1;
-                        ManagerScript.item_total_sold_coin += ManagerScript.item_data[lid].price;
-                        ManagerScript.item_data[lid].total_sell_num += 1;
+                        ManagerScript.item_total_sold_coin += ManagerScript.item_data[item_id].price;
+                        ManagerScript.item_data[item_id].total_sell_num += 1;
                         // Daily totals reset at the first sale on a new calendar day by local
                         // clock.
                         if (ManagerScript.today_date.Date != System.DateTime.Now.Date)
@@ -166,7 +166,7 @@ public class CustomerScript : MonoBehaviour
                             ManagerScript.today_num = 0;
 
                         }
-                        ManagerScript.today_coin += ManagerScript.item_data[lid].price;
+                        ManagerScript.today_coin += ManagerScript.item_data[item_id].price;
                         ManagerScript.today_num += 1;
 
                         managerobject.GetComponent<ManagerScript>().TodayDataUpdate();

@@ -73,11 +73,11 @@ public class HomeLedgerScript : MonoBehaviour
         frame[4].GetComponent<RectTransform>().anchoredPosition = new Vector2(0, frametopy);
         frame[5].GetComponent<RectTransform>().anchoredPosition = new Vector2(288, frametopy);
 
-        frame[3].GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta =
+        frame[3].GetComponent<RectTransform>().sizeDelta =
             new Vector2(48, sideframehight);
-        frame[4].GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta =
+        frame[4].GetComponent<RectTransform>().sizeDelta =
             new Vector2(528, sideframehight);
-        frame[5].GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta =
+        frame[5].GetComponent<RectTransform>().sizeDelta =
             new Vector2(48, sideframehight);
 
         frame[6].GetComponent<RectTransform>().anchoredPosition = new Vector2(-288, frame2y);
@@ -86,8 +86,8 @@ public class HomeLedgerScript : MonoBehaviour
 
         order_list.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, frametopy);
 
-        order_list.GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(560, sideframehight);
-        list_Content.GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(560, sideframehight);
+        order_list.GetComponent<RectTransform>().sizeDelta = new Vector2(560, sideframehight);
+        list_Content.GetComponent<RectTransform>().sizeDelta = new Vector2(560, sideframehight);
 
         ItemlistUpdate();
     }
@@ -112,7 +112,7 @@ public class HomeLedgerScript : MonoBehaviour
     {
         int item_id;
 
-        int group_num = 0;
+        int row_num = 0;
         // Destroy is deferred, so the old children remain until the end of the frame.
         foreach (Transform n in item_list_content.transform)
         {
@@ -139,10 +139,10 @@ public class HomeLedgerScript : MonoBehaviour
                     prefab.transform.SetParent(item_list_content.transform);
                     prefab.GetComponent<RectTransform>().localScale = scale;
                     //生成座標指定
-                    contentPosition.Set(0, -32 - group_num * 68);
+                    contentPosition.Set(0, -32 - row_num * 68);
                     prefab.GetComponent<RectTransform>().anchoredPosition = contentPosition;
                     //contentの大きさを計算、指定
-                    sizeDelta.Set(0, group_num * 68 + 64);
+                    sizeDelta.Set(0, row_num * 68 + 64);
                     item_list_content.GetComponent<RectTransform>().sizeDelta = sizeDelta;
                     //名前の指定
                     prefab.name = "Group" + group_id.ToString();
@@ -159,64 +159,64 @@ public class HomeLedgerScript : MonoBehaviour
                             ManagerScript.group_data[group_id].name_en;
                     }
 
-                    // group_num counts every row, headings and items alike.
-                    group_num++;
+                    // row_num counts every row, headings and items alike.
+                    row_num++;
                 }
 
                 //生成
-                GameObject prefab2 = Instantiate(Resources.Load("Other/HomeLedgerItem", typeof(GameObject))) as GameObject;
-                prefab2.transform.SetParent(item_list_content.transform);
-                prefab2.GetComponent<RectTransform>().localScale = scale;
+                GameObject item_prefab = Instantiate(Resources.Load("Other/HomeLedgerItem", typeof(GameObject))) as GameObject;
+                item_prefab.transform.SetParent(item_list_content.transform);
+                item_prefab.GetComponent<RectTransform>().localScale = scale;
 
                 //生成座標指定
-                contentPosition.Set(0, -32 - group_num * 68);
-                prefab2.GetComponent<RectTransform>().anchoredPosition = contentPosition;
+                contentPosition.Set(0, -32 - row_num * 68);
+                item_prefab.GetComponent<RectTransform>().anchoredPosition = contentPosition;
                 //contentの大きさを計算、指定
-                sizeDelta.Set(0, group_num * 68 + 64);
+                sizeDelta.Set(0, row_num * 68 + 64);
                 item_list_content.GetComponent<RectTransform>().sizeDelta = sizeDelta;
                 //名前の指定
-                prefab2.name = "Item" + i.ToString();
+                item_prefab.name = "Item" + i.ToString();
                 //icon描画
                 if (item_sprites != null)
                 {
                     // If no sprite name matches, Array.Find returns null and the icon is left
                     // empty.
-                    prefab2.transform.Find("icon").GetComponent<Image>().sprite =
+                    item_prefab.transform.Find("icon").GetComponent<Image>().sprite =
                         System.Array.Find(item_sprites, sprite => sprite.name.Equals
                         (ManagerScript.item_data[item_id].spname));
                 }
                 //名前描画
                 if (ManagerScript.setting_lang == 0)
                 {
-                    prefab2.transform.Find("name").GetComponent<Text>().text =
+                    item_prefab.transform.Find("name").GetComponent<Text>().text =
                         ManagerScript.item_data[item_id].name_jp.ToString();
                 }
                 else
                 {
-                    prefab2.transform.Find("name").GetComponent<Text>().text = 
+                    item_prefab.transform.Find("name").GetComponent<Text>().text = 
                         ManagerScript.item_data[item_id].name_en.ToString();
                 }
 
                 //値段描画
                 if (ManagerScript.room_item_data[11].state == 1)
                 {
-                    prefab2.transform.Find("price").GetComponent<Text>().text =
+                    item_prefab.transform.Find("price").GetComponent<Text>().text =
                         ManagerScript.item_data[item_id].price.ToString();
 
-                    prefab2.transform.Find("price").gameObject.SetActive(true);
-                    prefab2.transform.Find("icon_coin").gameObject.SetActive(true);
+                    item_prefab.transform.Find("price").gameObject.SetActive(true);
+                    item_prefab.transform.Find("icon_coin").gameObject.SetActive(true);
                 }
                 else
                 {
-                    prefab2.transform.Find("price").gameObject.SetActive(false);
-                    prefab2.transform.Find("icon_coin").gameObject.SetActive(false);
+                    item_prefab.transform.Find("price").gameObject.SetActive(false);
+                    item_prefab.transform.Find("icon_coin").gameObject.SetActive(false);
                 }
 
                 //数描画
-                prefab2.transform.Find("total_num").GetComponent<Text>().text =
+                item_prefab.transform.Find("total_num").GetComponent<Text>().text =
                     ManagerScript.item_data[item_id].total_sell_num.ToString();
 
-                group_num++;
+                row_num++;
             }
         }
     }

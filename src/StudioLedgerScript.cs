@@ -91,9 +91,9 @@ public class StudioLedgerScript : MonoBehaviour
         frame[3].GetComponent<RectTransform>().anchoredPosition = new Vector2(-288, (framey_pos));
         frame[4].GetComponent<RectTransform>().anchoredPosition = new Vector2(0, (framey_pos));
         frame[5].GetComponent<RectTransform>().anchoredPosition = new Vector2(288, (framey_pos));
-        frame[3].GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(48, (listy_size));
-        frame[4].GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(528, (listy_size));
-        frame[5].GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(48, (listy_size));
+        frame[3].GetComponent<RectTransform>().sizeDelta = new Vector2(48, (listy_size));
+        frame[4].GetComponent<RectTransform>().sizeDelta = new Vector2(528, (listy_size));
+        frame[5].GetComponent<RectTransform>().sizeDelta = new Vector2(48, (listy_size));
 
         frame[6].GetComponent<RectTransform>().anchoredPosition = new Vector2(-288, listy_pos);
         frame[7].GetComponent<RectTransform>().anchoredPosition = new Vector2(0, listy_pos);
@@ -103,8 +103,8 @@ public class StudioLedgerScript : MonoBehaviour
         get_rate.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, listy_pos - 48);
 
         order_list.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, framey_pos);
-        order_list.GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(560, (listy_size));
-        list_Content.GetComponent<RectTransform>().GetComponent<RectTransform>().sizeDelta = new Vector2(560, (listy_size));
+        order_list.GetComponent<RectTransform>().sizeDelta = new Vector2(560, (listy_size));
+        list_Content.GetComponent<RectTransform>().sizeDelta = new Vector2(560, (listy_size));
 
 
 
@@ -143,8 +143,8 @@ public class StudioLedgerScript : MonoBehaviour
         Vector2 pos = new Vector2(0, 0);
         Vector2 sd = new Vector2(0, 0);
         int group_id_list = -1;
-        int max_num = 0;
-        int next_num = 0;
+        int known_num = 0;
+        int listed_num = 0;
         GameObject created_obj;
         for (int i = 0; i < ManagerScript.maxitem; i++)
         {
@@ -210,7 +210,7 @@ public class StudioLedgerScript : MonoBehaviour
                     }
                     created_obj.transform.Find("total_num").transform.GetComponent<Text>().text = ManagerScript.item_data[item_id].total_get_num.ToString();
 
-                    max_num++;
+                    known_num++;
                 }
                 else
                 {
@@ -221,7 +221,7 @@ public class StudioLedgerScript : MonoBehaviour
                 }
 
                 ypoint++;
-                next_num++;
+                listed_num++;
             }
         }
 
@@ -235,9 +235,9 @@ public class StudioLedgerScript : MonoBehaviour
             {
                 get_rate.GetComponent<Text>().text = "Recipe ";
             }
-            // max_num counts known recipes and next_num counts listed rows, e.g. 12 / 40 gives
+            // known_num counts known recipes and listed_num counts listed rows, e.g. 12 / 40 gives
             // 30.00%. If no rows are listed, 0/0 gives NaN.
-            get_rate.GetComponent<Text>().text += max_num.ToString() + " / " + next_num.ToString() + " (" + ((float)max_num / (float)next_num * 100).ToString("0.00") + "%)";
+            get_rate.GetComponent<Text>().text += known_num.ToString() + " / " + listed_num.ToString() + " (" + ((float)known_num / (float)listed_num * 100).ToString("0.00") + "%)";
             get_rate.gameObject.SetActive(true);
         }
         else
