@@ -940,7 +940,7 @@ public class AdventurerScript : MonoBehaviour
         iTween.Stop(maincamera.gameObject);
 
         //店長のメッセージ更新
-        bool flag = false;
+        bool accept_flag = false;
         int rn;
         do
         {
@@ -955,381 +955,381 @@ public class AdventurerScript : MonoBehaviour
                     //エーテグラスレシピ取得判定
                     if (!ManagerScript.item_data[9].recipe || !ManagerScript.item_data[28].recipe || !ManagerScript.item_data[40].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 6:
                     //インクレシピ取得判定
                     if (!ManagerScript.item_data[2].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 7:
                     //バターレシピ取得判定
                     if (!ManagerScript.item_data[10].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 8:
                     //ボムレシピ取得判定
                     if (!ManagerScript.item_data[20].recipe || !ManagerScript.item_data[22].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 9:
                     //金属インゴットレシピ取得判定
                     if (!ManagerScript.item_data[13].recipe || !ManagerScript.item_data[14].recipe || !ManagerScript.item_data[15].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 10:
                     //ジャムレシピ取得判定
                     if (!ManagerScript.item_data[23].recipe || !ManagerScript.item_data[24].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 11:
                     //パンレシピ取得判定
                     if (!ManagerScript.item_data[25].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 12:
                     //ぶどうパンレシピ取得判定
                     if (!ManagerScript.item_data[26].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 13:
                     //パイレシピ取得判定
                     if (!ManagerScript.item_data[27].recipe || !ManagerScript.item_data[89].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 14:
                     //生の恵みレシピ取得判定
                     if (!ManagerScript.item_data[29].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 15:
                     //パルパ料理レシピ取得判定
                     if (!ManagerScript.item_data[32].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 16:
                     //魚の恵みレシピ取得判定
                     if (!ManagerScript.item_data[33].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 17:
                     //水の祝福レシピ取得判定
                     if (!ManagerScript.item_data[30].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 18:
                     //水の恵みレシピ取得判定
                     if (!ManagerScript.item_data[30].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 19:
                     //聖水レシピ取得判定
                     if (!ManagerScript.item_data[35].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 20:
                     //フルーツソードレシピ取得判定
                     if (!ManagerScript.item_data[38].recipe || !ManagerScript.item_data[40].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 21:
                     //ゴールデンソードレシピ取得判定
                     if (!ManagerScript.item_data[39].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 22:
                     //精油レシピ取得判定
                     if (!ManagerScript.item_data[41].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 23:
                     //石鹸レシピ取得判定
                     if (!ManagerScript.item_data[42].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 24:
                     //ショートソードレシピ取得判定
                     if (!ManagerScript.item_data[43].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 25:
                     //グラディウスレシピ取得判定
                     if (!ManagerScript.item_data[44].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 26:
                     //伝説の短剣レシピ取得判定
                     if (!ManagerScript.item_data[45].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 27:
                     //デヴィレスレシピ取得判定
                     if (!ManagerScript.item_data[46].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 28:
                     //けし薬レシピ取得判定
                     if (!ManagerScript.item_data[47].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 29:
                     //木のロッドレシピ取得判定
                     if (!ManagerScript.item_data[48].recipe || !ManagerScript.item_data[49].recipe || !ManagerScript.item_data[50].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 30:
                     //ロープレシピ取得判定
                     if (!ManagerScript.item_data[52].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 31:
                     //魚料理レシピ取得判定
                     if (!ManagerScript.item_data[53].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 32:
                     //肉サンドレシピ取得判定
                     if (!ManagerScript.item_data[55].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 33:
                     //金のカギレシピ取得判定
                     if (!ManagerScript.item_data[56].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 34:
                     //皮の防具レシピ取得判定
                     if (!ManagerScript.item_data[62].recipe || !ManagerScript.item_data[63].recipe || !ManagerScript.item_data[64].recipe || !ManagerScript.item_data[65].recipe || !ManagerScript.item_data[66].recipe || !ManagerScript.item_data[67].recipe || !ManagerScript.item_data[68].recipe || !ManagerScript.item_data[69].recipe || !ManagerScript.item_data[70].recipe || !ManagerScript.item_data[71].recipe || !ManagerScript.item_data[72].recipe || !ManagerScript.item_data[73].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 35:
                     //カバンレシピ取得判定
                     if (!ManagerScript.item_data[58].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 36:
                     //肉パイレシピ取得判定
                     if (!ManagerScript.item_data[59].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 37:
                     //鉤縄レシピ取得判定
                     if (!ManagerScript.item_data[61].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 38:
                     //精霊石レシピ取得判定
                     if (!ManagerScript.item_data[60].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 39:
                     //回復ハーブレシピ取得判定
                     if (!ManagerScript.item_data[74].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 40:
                     //太鼓レシピ取得判定
                     if (!ManagerScript.item_data[75].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 41:
                     //ランプレシピ取得判定
                     if (!ManagerScript.item_data[76].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 42:
                     //エーテ矢レシピ取得判定
                     if (!ManagerScript.item_data[77].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 43:
                     //フレームアローレシピ取得判定
                     if (!ManagerScript.item_data[78].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 44:
                     //アスティバレシピ取得判定
                     if (!ManagerScript.item_data[79].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 45:
                     //エクスプロージョンレシピ取得判定
                     if (!ManagerScript.item_data[80].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 49:
                     //ガラスレシピ取得判定
                     if (!ManagerScript.item_data[18].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 50:
                     //えんぴつレシピ取得判定
                     if (!ManagerScript.item_data[95].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 63:
                     if (!ManagerScript.item_data[84].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 64:
                     if (!ManagerScript.item_data[19].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 67:
                     //個別鉄金属レシピ取得判定
                     if (!ManagerScript.item_data[123].recipe || !ManagerScript.item_data[124].recipe || !ManagerScript.item_data[125].recipe || !ManagerScript.item_data[126].recipe || !ManagerScript.item_data[143].recipe || !ManagerScript.item_data[171].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 68:
                     //弓レシピ取得判定
                     if (!ManagerScript.item_data[133].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 69:
                     //爆竹レシピ取得判定
                     if (!ManagerScript.item_data[138].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 71:
                     //強化矢レシピ取得判定
                     if (!ManagerScript.item_data[139].recipe || !ManagerScript.item_data[140].recipe || !ManagerScript.item_data[141].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 72:
                     //ウィッチハットレシピ取得判定
                     if (!ManagerScript.item_data[144].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 73:
                     //弓強化レシピ取得判定
                     if (!ManagerScript.item_data[154].recipe || !ManagerScript.item_data[155].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 74:
                     //矢追加レシピ取得判定
                     if (!ManagerScript.item_data[158].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 case 75:
                     //聖弓レシピ取得判定
                     if (!ManagerScript.item_data[163].recipe || !ManagerScript.item_data[164].recipe)
                     {
-                        flag = true;
+                        accept_flag = true;
                     }
                     break;
                 // Indices with no case, such as 0..4, 46..48, 51..62, 65, 66 and 70, are always
                 // accepted. This is what guarantees the loop ends once every gated message is
                 // blocked.
                 default:
-                    flag = true;
+                    accept_flag = true;
                     break;
 
             }
 
-            if (flag == true)
+            if (accept_flag == true)
             {
                 if (ManagerScript.setting_lang == 0)
                 {
@@ -1345,7 +1345,7 @@ public class AdventurerScript : MonoBehaviour
                 break;
             }
 
-        } while (flag == false);
+        } while (accept_flag == false);
 
         master_message_window.SetActive(true);
 

@@ -14,8 +14,6 @@ namespace UnityEngine
     {
         public virtual string name { get; set; } = "";
 
-        public static implicit operator bool(Object o) => o is not null && !o.destroyed;
-
         internal bool destroyed;
 
         public static Object Instantiate(Object original) => Engine.Instantiate(original);
@@ -34,8 +32,6 @@ namespace UnityEngine
         internal bool inScene;
 
         public string tag { get; set; } = "Untagged";
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, true) { }
 
@@ -107,8 +103,6 @@ namespace UnityEngine
 
         public override string name { get => gameObjectField.name; set => gameObjectField.name = value; }
 
-        public string tag { get => gameObjectField.tag; set => gameObjectField.tag = value; }
-
         public T GetComponent<T>() => gameObjectField.GetComponent<T>();
     }
 
@@ -129,17 +123,15 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
+        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
         public Coroutine StartCoroutine(string methodName)
         {
             var m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-            return Engine.StartCoroutine(this, (IEnumerator)m.Invoke(this, null), methodName);
+            return Engine.StartCoroutine(this, (IEnumerator)m.Invoke(this, null));
         }
 
         public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutines(c => c.owner == this && c.root == routine);
-
-        public void StopCoroutine(string methodName) => Engine.StopCoroutines(c => c.owner == this && c.methodName == methodName);
     }
 
     public class Transform : Component, IEnumerable
@@ -263,7 +255,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator root;
-        internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal long resumeFrame;
         internal double resumeAt;
