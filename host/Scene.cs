@@ -1,5 +1,5 @@
 // Builds the objects that the game's scene would hold, in place of Unity's scene and prefab
-// files, and wires each script's inspector fields as ../shared/SCENE.md reads them from the code.
+// files, and wires each script's inspector fields as the scene would.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine.Object, GameObject, Component, Behaviour,
 // MonoBehaviour, Transform, RectTransform). Unity is not on these machines: this is a plain
 // replacement, written from the calls that the game's scripts make, that lets those scripts run
-// in the host. See ../../README.md and ../shared/DESIGN.md for the behaviour it keeps.
+// in the host. See ../../README.md for the behaviour it keeps.
 using System;
 using System.Collections;
 using System.Collections.Generic;
