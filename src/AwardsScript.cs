@@ -17,13 +17,13 @@ public class AwardsScript : MonoBehaviour
         public string sp_name, name_en, name_ja;
         public int[] lv;
         public List<int> item;
-        public AwardsData(int a, int b, string c, string d, string e)
+        public AwardsData(int shoptype_, int shoplv_, string sp_name_, string name_en_, string name_ja_)
         {
-            shoptype = a;
-            shoplv = b;
-            sp_name = c;
-            name_en = d;
-            name_ja = e;
+            shoptype = shoptype_;
+            shoplv = shoplv_;
+            sp_name = sp_name_;
+            name_en = name_en_;
+            name_ja = name_ja_;
             lv = new int[5];
             item = new List<int>();
 

@@ -176,18 +176,18 @@ public class ManagerScript : MonoBehaviour
 		public int state;
 		public string effect_en;
 		public string effect_jp;
-		public RoomItemData(int a, string b, string c, string d, string e, int f, int g, int h, string i, string j)
+		public RoomItemData(int id_, string name_en_, string name_jp_, string add_itemname_, string del_itemname_, int prev_id_, int price_, int state_, string effect_en_, string effect_jp_)
 		{
-			id = a;
-			name_en = b;
-			name_jp = c;
-			add_itemname = d;
-			del_itemname = e;
-			prev_id = f;
-			price = g;
-			state = h;
-			effect_en = i;
-			effect_jp = j;
+			id = id_;
+			name_en = name_en_;
+			name_jp = name_jp_;
+			add_itemname = add_itemname_;
+			del_itemname = del_itemname_;
+			prev_id = prev_id_;
+			price = price_;
+			state = state_;
+			effect_en = effect_en_;
+			effect_jp = effect_jp_;
 		}
 	}
 
@@ -262,11 +262,11 @@ public class ManagerScript : MonoBehaviour
 		public int item_id;
 		public int group_id;
 		public int sort_num;
-		public ItemSortData(int a, int b, int c)
+		public ItemSortData(int item_id_, int group_id_, int sort_num_)
 		{
-			item_id = a;
-			group_id = b;
-			sort_num = c;
+			item_id = item_id_;
+			group_id = group_id_;
+			sort_num = sort_num_;
 		}
 	}
 	/// <summary>
@@ -279,12 +279,12 @@ public class ManagerScript : MonoBehaviour
 		public string name_en;
 		public string name_ja;
 		public int sort;
-		public GroupData(int a, string b, string c, int d)
+		public GroupData(int id_, string name_en_, string name_ja_, int sort_)
 		{
-			id = a;
-			name_en = b;
-			name_ja = c;
-			sort = d;
+			id = id_;
+			name_en = name_en_;
+			name_ja = name_ja_;
+			sort = sort_;
 		}
 	}
 	public static GroupData[] group_data =

@@ -229,34 +229,34 @@ public class OrderScript : MonoBehaviour
 		public bool new_flag;				// 依頼の項目を達成させている場合、最下層のTableボタンに「！」マークを表示させる
 
 		/// <summary>
-		/// Parameter letters follow the table header columns: sort, English text, Japanese text,
+		/// Parameters follow the table header columns: sort, English text, Japanese text,
 		/// type, time limit, item id, fame, coin, visible at start. Every order starts not
 		/// completed, not rewarded and marked new.
 		/// </summary>
 		public OrderData(
-			int a,
-			string b,
-			string c,
-			int f,
-			TimeSpan g,
-			int h,
-			int i,
-			int j,
-			bool k
+			int sort_,
+			string ordermessage_en_,
+			string ordermessage_jp_,
+			int type_,
+			TimeSpan delivery_date_,
+			int item_,
+			int fame_,
+			int coin_,
+			bool view_flag_
 		)
 		{
-			sort = a;
-			ordermessage_en = b;
-			ordermessage_jp = c;
-			type = f;
-			delivery_date = g;
+			sort = sort_;
+			ordermessage_en = ordermessage_en_;
+			ordermessage_jp = ordermessage_jp_;
+			type = type_;
+			delivery_date = delivery_date_;
 			// Tick 0 stands for "no deadline yet". OrderViewFlag replaces it when an item order is
 			// shown, and Update only compares it for type 0 orders.
 			delivery_date_now = new DateTime(0);
-			item = h;
-			fame = i;
-			coin = j;
-			view_flag = k;
+			item = item_;
+			fame = fame_;
+			coin = coin_;
+			view_flag = view_flag_;
 			comp_flag = false;
 			end_flag = false;
 			new_flag = true;
@@ -276,16 +276,16 @@ public class OrderScript : MonoBehaviour
 		/// loaded sprite names.
 		/// </summary>
 		public SpecialOrderCustomer(
-			int a,
-			string b,
-			string c,
-			string d
+			int id_,
+			string name_en_,
+			string name_ja_,
+			string sp_name_
 			)
 		{
-			id = a;
-			name_en = b;
-			name_ja = c;
-			sp_name = d;
+			id = id_;
+			name_en = name_en_;
+			name_ja = name_ja_;
+			sp_name = sp_name_;
 			face_normal = null;
 			face_joy = null;
 

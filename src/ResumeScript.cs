@@ -382,16 +382,16 @@ public class ResumeScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// The constructor takes English first and Japanese second, which is the reverse of the field
-    /// order. New entries must follow the constructor order.
+    /// The constructor takes English first and Japanese second. New entries must follow the
+    /// constructor order.
     /// </summary>
     public struct MimiResumeMessageData {
         public string message_en;
         public string message_ja;
 
-        public MimiResumeMessageData(string a, string b) {
-            message_en = a;
-            message_ja = b;
+        public MimiResumeMessageData(string message_en_, string message_ja_) {
+            message_en = message_en_;
+            message_ja = message_ja_;
         }
     };
 
